@@ -1,0 +1,116 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FireEngine_MoveForward_Btn : MonoBehaviour
+{
+	public GameObject car;
+
+	public GameObject CarSound;
+
+	public GameObject tire1;
+
+	public GameObject tire2;
+
+	public GameObject tire3;
+
+	public GameObject tire4;
+
+	public GameObject tire5;
+
+	public GameObject tire6;
+
+	public int Speed;
+
+	public int TireSpeed1;
+
+	public int TireSpeed2;
+
+	[NonSerialized]
+	public static bool MoveForward;
+
+	public FireEngine_MoveForward_Btn()
+	{
+		this.Speed = -300;
+		this.TireSpeed1 = -360;
+		this.TireSpeed2 = 360;
+	}
+
+	static FireEngine_MoveForward_Btn()
+	{
+	}
+
+	public virtual void Start()
+	{
+		bool flag = false;
+		FireEngine_MoveForward_Btn.MoveForward = flag;
+	}
+
+	/// <summary>
+	/// Polls every touch each frame; a press sets MoveForward and a release sets it back, but only
+	/// when that touch's raycast hits an object named exactly "FireEngine_MoveForward_Btn".
+	/// </summary>
+	public virtual void Update()
+	{
+		int num = 0;
+		int num2 = 0;
+		int num3 = 0;
+		bool flag = false;
+		bool flag2 = true;
+		for (int i = 0; i < Input.touchCount; i++)
+		{
+			if (Input.GetTouch(i).phase == TouchPhase.Began)
+			{
+				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit raycastHit = default(RaycastHit);
+				if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "FireEngine_MoveForward_Btn")
+				{
+					// Engine sound is switched here only while neither turn button is held, so a
+					// held turn keeps its own sound state.
+					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
+					{
+						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
+					}
+					// BtnState is shared with the turn buttons, so whichever button changed last
+					// decides its value.
+					FireEngine_CarSound_Active.BtnState = flag2;
+					FireEngine_MoveForward_Btn.MoveForward = flag2;
+				}
+			}
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+			{
+				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit raycastHit2 = default(RaycastHit);
+				if (Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveForward_Btn")
+				{
+					// A release that lands off the button never reaches this branch, so
+					// MoveForward stays true until a later release hits the button.
+					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
+					{
+						this.CarSound.GetComponent<AudioSource>().enabled = flag;
+					}
+					FireEngine_CarSound_Active.BtnState = flag;
+					FireEngine_MoveForward_Btn.MoveForward = flag;
+				}
+			}
+		}
+		if (FireEngine_MoveForward_Btn.MoveForward == flag2)
+		{
+			// Speed is in units per second along local Z; at -300 and 60 fps the car moves 5 units
+			// per frame.
+			this.car.transform.Translate((float)(num * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)((float)this.Speed * Time.deltaTime));
+			// Tires 1, 3 and 5 spin at TireSpeed1 and 2, 4 and 6 at TireSpeed2, which is the
+			// opposite sign; -360 means one full turn per second.
+			this.tire1.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire2.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire3.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire4.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire5.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire6.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+		}
+	}
+
+	public virtual void PlaySound()
+	{
+	}
+}

@@ -1,0 +1,106 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FireEngine_TurnLeft_Btn : MonoBehaviour
+{
+	public GameObject car;
+
+	public GameObject CarSound;
+
+	public int RollSpeed;
+
+	public GameObject tire1;
+
+	public GameObject tire2;
+
+	public GameObject tire3;
+
+	public GameObject tire4;
+
+	public GameObject tire5;
+
+	public GameObject tire6;
+
+	public int TireSpeed1;
+
+	public int TireSpeed2;
+
+	[NonSerialized]
+	public static bool TurnLeft;
+
+	public FireEngine_TurnLeft_Btn()
+	{
+		this.RollSpeed = 80;
+		this.TireSpeed1 = -360;
+		this.TireSpeed2 = 360;
+	}
+
+	static FireEngine_TurnLeft_Btn()
+	{
+	}
+
+	/// <summary>
+	/// Same touch handling as the forward button, driving TurnLeft; it holds only while a press on
+	/// "FireEngine_TurnLeft_Btn" has not yet been released over it.
+	/// </summary>
+	public virtual void Update()
+	{
+		int num = 0;
+		int num2 = 0;
+		bool flag = false;
+		bool flag2 = true;
+		for (int i = 0; i < Input.touchCount; i++)
+		{
+			if (Input.GetTouch(i).phase == TouchPhase.Began)
+			{
+				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit raycastHit = default(RaycastHit);
+				if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "FireEngine_TurnLeft_Btn")
+				{
+					// Sound is switched only when neither MoveForward nor MoveBack is set, so a
+					// held drive button keeps control of the sound.
+					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
+					{
+						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
+					}
+					FireEngine_CarSound_Active.BtnState = flag2;
+					FireEngine_TurnLeft_Btn.TurnLeft = flag2;
+				}
+			}
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+			{
+				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit raycastHit2 = default(RaycastHit);
+				if (Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnLeft_Btn")
+				{
+					// Releasing off the button skips this, and TurnLeft stays true.
+					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
+					{
+						this.CarSound.GetComponent<AudioSource>().enabled = flag;
+					}
+					FireEngine_CarSound_Active.BtnState = flag;
+					FireEngine_TurnLeft_Btn.TurnLeft = flag;
+				}
+			}
+		}
+		if (FireEngine_TurnLeft_Btn.TurnLeft == flag2)
+		{
+			// Yaw only; RollSpeed 80 gives 80 degrees per second around local Y, about 1.33
+			// degrees per frame at 60 fps.
+			this.car.transform.Rotate((float)(num * Time.deltaTime), (float)((float)this.RollSpeed * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			// The tires spin while turning too, with the same odd/even sign split as driving
+			// forward.
+			this.tire1.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire2.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire3.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire4.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire5.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire6.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+		}
+	}
+
+	public virtual void PlaySound()
+	{
+	}
+}

@@ -1,0 +1,101 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FireEngine_TurnRight_Btn : MonoBehaviour
+{
+	public GameObject car;
+
+	public GameObject CarSound;
+
+	public int RollSpeed;
+
+	public GameObject tire1;
+
+	public GameObject tire2;
+
+	public GameObject tire3;
+
+	public GameObject tire4;
+
+	public GameObject tire5;
+
+	public GameObject tire6;
+
+	public int TireSpeed1;
+
+	public int TireSpeed2;
+
+	[NonSerialized]
+	public static bool TurnRight;
+
+	public FireEngine_TurnRight_Btn()
+	{
+		this.RollSpeed = -80;
+		this.TireSpeed1 = -360;
+		this.TireSpeed2 = 360;
+	}
+
+	static FireEngine_TurnRight_Btn()
+	{
+	}
+
+	/// <summary>
+	/// Mirror of the left-turn button; only the object name and the sign of RollSpeed differ.
+	/// </summary>
+	public virtual void Update()
+	{
+		int num = 0;
+		int num2 = 0;
+		bool flag = false;
+		bool flag2 = true;
+		for (int i = 0; i < Input.touchCount; i++)
+		{
+			if (Input.GetTouch(i).phase == TouchPhase.Began)
+			{
+				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit raycastHit = default(RaycastHit);
+				if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "FireEngine_TurnRight_Btn")
+				{
+					// Sound is changed only when no forward or back drive is held.
+					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
+					{
+						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
+					}
+					FireEngine_CarSound_Active.BtnState = flag2;
+					FireEngine_TurnRight_Btn.TurnRight = flag2;
+				}
+			}
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+			{
+				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit raycastHit2 = default(RaycastHit);
+				if (Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnRight_Btn")
+				{
+					// A release away from the button never clears TurnRight.
+					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
+					{
+						this.CarSound.GetComponent<AudioSource>().enabled = flag;
+					}
+					FireEngine_CarSound_Active.BtnState = flag;
+					FireEngine_TurnRight_Btn.TurnRight = flag;
+				}
+			}
+		}
+		if (FireEngine_TurnRight_Btn.TurnRight == flag2)
+		{
+			// RollSpeed -80 turns the other way from the left button, at 80 degrees per second.
+			this.car.transform.Rotate((float)(num * Time.deltaTime), (float)((float)this.RollSpeed * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire1.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire2.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire3.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire4.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire5.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire6.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+		}
+	}
+
+	public virtual void PlaySound()
+	{
+	}
+}

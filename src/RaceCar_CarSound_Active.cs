@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the race car's background sound muted while a drive button is held or the car isn't
+/// rendered.
+/// </summary>
+public class RaceCar_CarSound_Active : MonoBehaviour {
+	public GameObject Sound_BG;
+	public GameObject Game_Object;
+	[System.NonSerialized]
+	public static bool BtnState;
+
+	private bool Render_State;
+	
+	//Initial Setiing
+	public void Start () {
+
+	}
+
+	public void Update () {
+		bool render_Enable = true;
+
+		//Detect Objects Appear
+		if (Game_Object.GetComponent<Renderer>().enabled == render_Enable) {
+			Sound_BG.GetComponent<AudioSource>().mute  = false;
+		}
+		//Detect Objects Disappear
+		else if (Game_Object.GetComponent<Renderer>().enabled == false) {
+			Sound_BG.GetComponent<AudioSource>().mute  = true;
+		}
+
+		// This check runs after the render check and overrides it, so when no button is held the
+		// sound is unmuted even if the car is hidden.
+		if (BtnState == false) {
+			Sound_BG.GetComponent<AudioSource>().mute  = false;
+		} else if (BtnState == render_Enable) {
+			Sound_BG.GetComponent<AudioSource>().mute = true;
+		}
+	}
+}

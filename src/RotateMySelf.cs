@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class RotateMySelf : MonoBehaviour
+{
+	public float X;
+
+	public float Y;
+
+	public float Z;
+
+	public RotateMySelf()
+	{
+	}
+
+	/// <summary>
+	/// X, Y and Z are degrees per second, so the rotation speed does not depend on frame rate.
+	/// </summary>
+	public virtual void Update()
+	{
+		float x = this.X * Time.deltaTime;
+		float y = this.Y * Time.deltaTime;
+		float z = this.Z * Time.deltaTime;
+		this.transform.Rotate(x, y, z);
+	}
+}
