@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FireEngine_CarSound_Active : MonoBehaviour
+{
+	public GameObject Sound_BG;
+
+	public GameObject Game_Object;
+
+	[NonSerialized]
+	public static bool BtnState;
+
+	/// <summary>
+	/// Mute follows the renderer's visibility, while the AudioSource's enabled state follows
+	/// BtnState.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool enabled = true;
+		if (this.Game_Object.GetComponent<Renderer>().enabled == enabled)
+		{
+			this.Sound_BG.GetComponent<AudioSource>().mute = false;
+		}
+		else
+		{
+			if (!this.Game_Object.GetComponent<Renderer>().enabled)
+			{
+				this.Sound_BG.GetComponent<AudioSource>().mute = true;
+			}
+		}
+		// While any button holding BtnState is pressed, this background source is disabled; it is
+		// re-enabled once BtnState is cleared.
+		if (!FireEngine_CarSound_Active.BtnState)
+		{
+			this.Sound_BG.GetComponent<AudioSource>().enabled = enabled;
+		}
+		else
+		{
+			if (FireEngine_CarSound_Active.BtnState == enabled)
+			{
+				this.Sound_BG.GetComponent<AudioSource>().enabled = false;
+			}
+		}
+	}
+}

@@ -1,0 +1,98 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FireEngine_MoveBack_Btn : MonoBehaviour
+{
+	public GameObject car;
+
+	public GameObject CarSound;
+
+	public GameObject tire1;
+
+	public GameObject tire2;
+
+	public GameObject tire3;
+
+	public GameObject tire4;
+
+	public GameObject tire5;
+
+	public GameObject tire6;
+
+	public int Speed;
+
+	public int TireSpeed1;
+
+	public int TireSpeed2;
+
+	[NonSerialized]
+	public static bool MoveBack;
+
+	public FireEngine_MoveBack_Btn()
+	{
+		this.Speed = 300;
+		this.TireSpeed1 = 360;
+		this.TireSpeed2 = -360;
+	}
+
+	public virtual void Start()
+	{
+		bool flag = false;
+		FireEngine_MoveBack_Btn.MoveBack = flag;
+	}
+
+	/// <summary>
+	/// Mirror of the forward button: a press on "FireEngine_MoveBack_Btn" sets MoveBack and drives
+	/// the fire engine backwards, a release on it clears MoveBack.
+	/// </summary>
+	public virtual void Update()
+	{
+		int num = 0;
+		int num2 = 0;
+		int num3 = 0;
+		bool flag = false;
+		bool flag2 = true;
+		for (int i = 0; i < Input.touchCount; i++)
+		{
+			if (Input.GetTouch(i).phase == TouchPhase.Began)
+			{
+				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit raycastHit = default(RaycastHit);
+				if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "FireEngine_MoveBack_Btn")
+				{
+					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
+					{
+						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
+					}
+					FireEngine_CarSound_Active.BtnState = flag2;
+					FireEngine_MoveBack_Btn.MoveBack = flag2;
+				}
+			}
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+			{
+				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+				RaycastHit raycastHit2 = default(RaycastHit);
+				if (Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveBack_Btn")
+				{
+					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
+					{
+						this.CarSound.GetComponent<AudioSource>().enabled = flag;
+					}
+					FireEngine_CarSound_Active.BtnState = flag;
+					FireEngine_MoveBack_Btn.MoveBack = flag;
+				}
+			}
+		}
+		if (FireEngine_MoveBack_Btn.MoveBack == flag2)
+		{
+			this.car.transform.Translate((float)(num * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)((float)this.Speed * Time.deltaTime));
+			this.tire1.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire2.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire3.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire4.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire5.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire6.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+		}
+	}
+}

@@ -1,0 +1,89 @@
+using UnityEngine;
+
+/// <summary>
+/// When the police car card is first recognised, this resets all other vehicles, buttons and
+/// sounds, and hides the police car's own target so the switch happens only once.
+/// </summary>
+public class PoliceCar_Detect : MonoBehaviour {
+	public GameObject Buick_ImageTargert;
+	public GameObject FireEngine_ImageTargert;
+	public GameObject PoliceCar_ImageTargert;
+	public GameObject Excavator_ImageTargert;
+	public GameObject RaceCar_ImageTargert;
+
+	public GameObject Buick;
+	public GameObject FireEngine;
+	public GameObject PoliceCar;
+	public GameObject Excavator;
+	public GameObject RaceCar;
+
+	public GameObject Buick_DetectObject; 
+	public GameObject FireEngine_DetectObject;
+	public GameObject PoliceCar_DetectObject;
+	public GameObject Excavator_DetectObject;
+	public GameObject RaceCar_DetectObject;
+
+	public GameObject Btn;
+
+	[System.NonSerialized]
+	public static bool Render_State;
+
+	public GameObject CarSound1;
+	public GameObject CarSound2;
+	public GameObject CarSound3;
+	public GameObject CarSound4;
+	public GameObject CarSound5;
+
+	// Update is called once per frame
+	public void Update () {
+		bool DetectionState_PriviRia = true;
+
+		if (Render_State == false) {
+			if (PoliceCar_DetectObject.GetComponent<Renderer>().enabled == DetectionState_PriviRia) {
+				Render_State = true;
+				Buick_Controller.RestPos = false;
+				FireEngine_Controller.RestPos = false;
+				Excavator_Controller.RestPos = false;
+				RaceCar_Controller.RestPos = false;
+				ChangeTexture.RestPos = false;
+
+				Buick_Detect.Render_State = false;
+				FireEngine_Detect.Render_State = false;
+				Excavator_Detect.Render_State = false;
+				RaceCar_Detect.Render_State = false;
+
+				Buick_DetectObject.active = true;
+				FireEngine_DetectObject.active = true;
+				PoliceCar_DetectObject.active = false;
+				Excavator_DetectObject.active = true;
+				RaceCar_DetectObject.active = true;
+
+				Btn.active = true;
+
+				Buick_ImageTargert.active = true;
+				FireEngine_ImageTargert.active = true;
+				PoliceCar_ImageTargert.active = false;
+				Excavator_ImageTargert.active = true;
+				RaceCar_ImageTargert.active = true;
+
+				Buick.active = false;
+				FireEngine.active = false;
+				PoliceCar.active = true;
+				Excavator.active = false;
+				RaceCar.active = false;
+
+				MoveForward_Btn.MoveForward = false;
+				MoveBack_Btn.MoveBack = false;
+				TurnLeft_Btn.TurnLeft = false;
+				TurnRight_Btn.TurnRight = false;
+
+				CarSound1.SetActive(false);
+				CarSound2.SetActive(false);
+				CarSound3.SetActive(false);
+				CarSound4.SetActive(false);
+				CarSound5.SetActive(false);
+				CarSound.SoundNum = 3;
+			}
+		}
+	}
+}
