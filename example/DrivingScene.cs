@@ -31,10 +31,6 @@ public class DrivingScene
 			button.transform.position = new Vector3(new[] { 320, 320, 180, 460 }[i], new[] { 260, 100, 180, 180 }[i], 10);
 			button.AddComponent<BoxCollider>().size = new Vector3(100, 100, 1);
 		}
-		Wire(this["MoveForward_Btn"].AddComponent<MoveForward_Btn>());
-		Wire(this["MoveBack_Btn"].AddComponent<MoveBack_Btn>());
-		Wire(this["TurnLeft_Btn"].AddComponent<TurnLeft_Btn>());
-		Wire(this["TurnRight_Btn"].AddComponent<TurnRight_Btn>());
 		for (int k = 0; k < Cars.Length; k++)
 		{
 			Add(Cars[k] + "_ImageTargert");
@@ -47,6 +43,10 @@ public class DrivingScene
 		foreach (string track in new[] { "Excavator_TireStop", "Excavator_TireForward", "Excavator_TireBack" }) Add(track, this["Excavator"]);
 		this["Excavator_TireForward"].SetActive(false);
 		this["Excavator_TireBack"].SetActive(false);
+		Wire(this["MoveForward_Btn"].AddComponent<MoveForward_Btn>());
+		Wire(this["MoveBack_Btn"].AddComponent<MoveBack_Btn>());
+		Wire(this["TurnLeft_Btn"].AddComponent<TurnLeft_Btn>());
+		Wire(this["TurnRight_Btn"].AddComponent<TurnRight_Btn>());
 		Wire(this["Buick"].AddComponent<Buick_Controller>(), "Buick");
 		Wire(this["FireEngine"].AddComponent<FireEngine_Controller>(), "FireEngine");
 		Wire(this["PoliceCar"].AddComponent<PoliceCar_Controller>(), "PoliceCar");
