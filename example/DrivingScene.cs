@@ -107,7 +107,11 @@ public class DrivingScene
 
 	public string Shown() => Array.Find(Cars, car => this[car].activeSelf) ?? "-";
 
-	public string SoundsOn() => string.Join(",", Array.FindAll(new[] { 1, 2, 3, 4, 5 }, i => this["CarSound" + i].activeSelf)) is string on && on != "" ? on : "-";
+	public string SoundsOn()
+	{
+		string on = string.Join(",", Array.FindAll(new[] { 1, 2, 3, 4, 5 }, i => this["CarSound" + i].activeSelf));
+		return on == "" ? "-" : on;
+	}
 
 	public string Status()
 	{

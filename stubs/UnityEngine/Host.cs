@@ -126,7 +126,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public TouchPhase phase { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
@@ -181,7 +180,7 @@ namespace UnityEngine
 				if (near <= far && near < best)
 				{
 					best = near;
-					hitInfo = new RaycastHit { transform = o.transform, distance = near };
+					hitInfo = new RaycastHit { transform = o.transform };
 				}
 			}
 			return hitInfo.transform != null;

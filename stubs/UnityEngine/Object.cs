@@ -94,7 +94,7 @@ namespace UnityEngine
 		public GameObject gameObject => this;
 		public bool activeSelf { get; private set; } = true;
 		public bool active { get => activeSelf; set => activeSelf = value; }
-		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActive(bool value)
 		{
