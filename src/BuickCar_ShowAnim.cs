@@ -8,6 +8,7 @@ public class BuickCar_ShowAnim : MonoBehaviour
 	public GameObject Cloud;		
 	[System.NonSerialized]
 		static public bool Traffic_Light_State;
+	private bool Car_Shown;
 
 	// Use this for initialization
 	public IEnumerator Start () {
@@ -31,13 +32,17 @@ public class BuickCar_ShowAnim : MonoBehaviour
 		if(Car.GetComponent<Renderer>().enabled == Boo_bool) 
 			
 		{
-			// Clearing RestPos makes each vehicle controller snap back to its start pose on its
-			// next Update.
-			Buick_Controller.RestPos = false;
-			FireEngine_Controller.RestPos = false;
-			PoliceCar_Controller.RestPos = false;
-			Excavator_Controller.RestPos = false;
-			RaceCar_Controller.RestPos = false;
+			// RestPos is cleared once, as the car appears, so each vehicle controller snaps back to
+			// its start pose on its next Update and then drives from there.
+			if(Car_Shown == false)
+			{
+				Buick_Controller.RestPos = false;
+				FireEngine_Controller.RestPos = false;
+				PoliceCar_Controller.RestPos = false;
+				Excavator_Controller.RestPos = false;
+				RaceCar_Controller.RestPos = false;
+			}
+			Car_Shown = true;
 	
 			Traffic_Light_State = true;//當汽車出現時，來觸發紅綠燈動畫事件
 			
@@ -47,6 +52,7 @@ public class BuickCar_ShowAnim : MonoBehaviour
 			// The flag drops as soon as the car is hidden, so the light only triggers while it is
 			// visible.
 			Traffic_Light_State = false;
+			Car_Shown = false;
 		}
 
 	}

@@ -32,11 +32,11 @@ public class Downloadimages : MonoBehaviour
 	public void Update () {
 		
 		bool Boo_bool = true;
-		if(Press == Boo_bool)
+		if(Press == Boo_bool && texture != null)
 			{
 				GetComponent<Renderer>().material.mainTexture = texture;
 				// Press is set by a tap on this object, so the image is applied and written once
-				// per tap, then cleared.
+				// per tap, as soon as the download has finished, then cleared.
 				bytes = texture.EncodeToJPG();
 				System.IO.File.WriteAllBytes("/sdcard/Pictures/testPicture.jpg", bytes);
 				Press = false;

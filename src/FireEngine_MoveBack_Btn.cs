@@ -29,6 +29,8 @@ public class FireEngine_MoveBack_Btn : MonoBehaviour
 	[NonSerialized]
 	public static bool MoveBack;
 
+	private int FingerId;
+
 	public FireEngine_MoveBack_Btn()
 	{
 		this.Speed = 300;
@@ -44,7 +46,7 @@ public class FireEngine_MoveBack_Btn : MonoBehaviour
 
 	/// <summary>
 	/// Mirror of the forward button: a press on "FireEngine_MoveBack_Btn" sets MoveBack and drives
-	/// the fire engine backwards, a release on it clears MoveBack.
+	/// the fire engine backwards, a release on it, or the pressing finger lifting anywhere, clears MoveBack.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -67,19 +69,20 @@ public class FireEngine_MoveBack_Btn : MonoBehaviour
 					}
 					FireEngine_CarSound_Active.BtnState = flag2;
 					FireEngine_MoveBack_Btn.MoveBack = flag2;
+					this.FingerId = Input.GetTouch(i).fingerId;
 				}
 			}
-			else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit raycastHit2 = default(RaycastHit);
-				if (Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveBack_Btn")
+				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveBack_Btn") || (FireEngine_MoveBack_Btn.MoveBack == flag2 && Input.GetTouch(i).fingerId == this.FingerId))
 				{
 					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
 					{
 						this.CarSound.GetComponent<AudioSource>().enabled = flag;
 					}
-					FireEngine_CarSound_Active.BtnState = flag;
+					FireEngine_CarSound_Active.BtnState = FireEngine_MoveForward_Btn.MoveForward || FireEngine_TurnLeft_Btn.TurnLeft || FireEngine_TurnRight_Btn.TurnRight;
 					FireEngine_MoveBack_Btn.MoveBack = flag;
 				}
 			}

@@ -29,6 +29,8 @@ public class FireEngine_MoveForward_Btn : MonoBehaviour
 	[NonSerialized]
 	public static bool MoveForward;
 
+	private int FingerId;
+
 	public FireEngine_MoveForward_Btn()
 	{
 		this.Speed = -300;
@@ -47,8 +49,8 @@ public class FireEngine_MoveForward_Btn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Polls every touch each frame; a press sets MoveForward and a release sets it back, but only
-	/// when that touch's raycast hits an object named exactly "FireEngine_MoveForward_Btn".
+	/// Polls every touch each frame; a press on an object named exactly "FireEngine_MoveForward_Btn"
+	/// sets MoveForward, and a release on it, or the pressing finger lifting anywhere, sets it back.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -71,25 +73,24 @@ public class FireEngine_MoveForward_Btn : MonoBehaviour
 					{
 						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
 					}
-					// BtnState is shared with the turn buttons, so whichever button changed last
-					// decides its value.
+					// BtnState is shared with the other buttons; a release leaves it set while another
+					// is held.
 					FireEngine_CarSound_Active.BtnState = flag2;
 					FireEngine_MoveForward_Btn.MoveForward = flag2;
+					this.FingerId = Input.GetTouch(i).fingerId;
 				}
 			}
-			else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit raycastHit2 = default(RaycastHit);
-				if (Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveForward_Btn")
+				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveForward_Btn") || (FireEngine_MoveForward_Btn.MoveForward == flag2 && Input.GetTouch(i).fingerId == this.FingerId))
 				{
-					// A release that lands off the button never reaches this branch, so
-					// MoveForward stays true until a later release hits the button.
 					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
 					{
 						this.CarSound.GetComponent<AudioSource>().enabled = flag;
 					}
-					FireEngine_CarSound_Active.BtnState = flag;
+					FireEngine_CarSound_Active.BtnState = FireEngine_MoveBack_Btn.MoveBack || FireEngine_TurnLeft_Btn.TurnLeft || FireEngine_TurnRight_Btn.TurnRight;
 					FireEngine_MoveForward_Btn.MoveForward = flag;
 				}
 			}

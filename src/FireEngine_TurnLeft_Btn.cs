@@ -29,6 +29,8 @@ public class FireEngine_TurnLeft_Btn : MonoBehaviour
 	[NonSerialized]
 	public static bool TurnLeft;
 
+	private int FingerId;
+
 	public FireEngine_TurnLeft_Btn()
 	{
 		this.RollSpeed = 80;
@@ -41,8 +43,8 @@ public class FireEngine_TurnLeft_Btn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same touch handling as the forward button, driving TurnLeft; it holds only while a press on
-	/// "FireEngine_TurnLeft_Btn" has not yet been released over it.
+	/// Same touch handling as the forward button, driving TurnLeft; it holds from a press on
+	/// "FireEngine_TurnLeft_Btn" until that finger lifts.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -66,20 +68,20 @@ public class FireEngine_TurnLeft_Btn : MonoBehaviour
 					}
 					FireEngine_CarSound_Active.BtnState = flag2;
 					FireEngine_TurnLeft_Btn.TurnLeft = flag2;
+					this.FingerId = Input.GetTouch(i).fingerId;
 				}
 			}
-			else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit raycastHit2 = default(RaycastHit);
-				if (Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnLeft_Btn")
+				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnLeft_Btn") || (FireEngine_TurnLeft_Btn.TurnLeft == flag2 && Input.GetTouch(i).fingerId == this.FingerId))
 				{
-					// Releasing off the button skips this, and TurnLeft stays true.
 					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
 					{
 						this.CarSound.GetComponent<AudioSource>().enabled = flag;
 					}
-					FireEngine_CarSound_Active.BtnState = flag;
+					FireEngine_CarSound_Active.BtnState = FireEngine_MoveForward_Btn.MoveForward || FireEngine_MoveBack_Btn.MoveBack || FireEngine_TurnRight_Btn.TurnRight;
 					FireEngine_TurnLeft_Btn.TurnLeft = flag;
 				}
 			}

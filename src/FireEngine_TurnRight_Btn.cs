@@ -29,6 +29,8 @@ public class FireEngine_TurnRight_Btn : MonoBehaviour
 	[NonSerialized]
 	public static bool TurnRight;
 
+	private int FingerId;
+
 	public FireEngine_TurnRight_Btn()
 	{
 		this.RollSpeed = -80;
@@ -64,20 +66,20 @@ public class FireEngine_TurnRight_Btn : MonoBehaviour
 					}
 					FireEngine_CarSound_Active.BtnState = flag2;
 					FireEngine_TurnRight_Btn.TurnRight = flag2;
+					this.FingerId = Input.GetTouch(i).fingerId;
 				}
 			}
-			else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit raycastHit2 = default(RaycastHit);
-				if (Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnRight_Btn")
+				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnRight_Btn") || (FireEngine_TurnRight_Btn.TurnRight == flag2 && Input.GetTouch(i).fingerId == this.FingerId))
 				{
-					// A release away from the button never clears TurnRight.
 					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
 					{
 						this.CarSound.GetComponent<AudioSource>().enabled = flag;
 					}
-					FireEngine_CarSound_Active.BtnState = flag;
+					FireEngine_CarSound_Active.BtnState = FireEngine_MoveForward_Btn.MoveForward || FireEngine_MoveBack_Btn.MoveBack || FireEngine_TurnLeft_Btn.TurnLeft;
 					FireEngine_TurnRight_Btn.TurnRight = flag;
 				}
 			}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Handles the shared reverse button by raycasting each touch; a press sets MoveBack and a
-/// release clears it, but only when the ray hits the object named "MoveBack_Btn".
+/// Handles the shared reverse button by raycasting each touch; a press on the object named
+/// "MoveBack_Btn" sets MoveBack, and a release on it, or the pressing finger lifting anywhere, clears it.
 /// </summary>
 public class MoveBack_Btn : MonoBehaviour {
 	public GameObject CarSound1;
@@ -17,6 +17,7 @@ public class MoveBack_Btn : MonoBehaviour {
 
 	[System.NonSerialized]
 	public static bool MoveBack;
+	private int FingerId;
 
 	public void Update () {
 		for (int i = 0; i < Input.touchCount; i++) {
@@ -27,6 +28,7 @@ public class MoveBack_Btn : MonoBehaviour {
 				if(Physics.Raycast(RayTouch, out hit)) {
 					if (hit.transform.name == "MoveBack_Btn"){
 						MoveBack = true;
+						FingerId = Input.GetTouch(i).fingerId;
 						if (TurnLeft_Btn.TurnLeft == false && TurnRight_Btn.TurnRight == false) {
 							if (CarSound.SoundNum == 1) {
 								this.CarSound1.SetActive(true);
@@ -45,30 +47,29 @@ public class MoveBack_Btn : MonoBehaviour {
 				}
 			}
 			//鬆開時
-			if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				Ray RayTouch = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit;
-				if(Physics.Raycast(RayTouch, out hit)) {
-					if (hit.transform.name == "MoveBack_Btn"){
-						MoveBack = false;
-						if (TurnLeft_Btn.TurnLeft == false && TurnRight_Btn.TurnRight == false) {
-							if (CarSound.SoundNum == 1) {
-								this.CarSound1.SetActive(false);
-							} else if (CarSound.SoundNum == 2) {
-								this.CarSound2.SetActive(false);
-							} else if (CarSound.SoundNum == 3) {
-								this.CarSound3.SetActive(false);
-							} else if (CarSound.SoundNum == 4) {
-								this.CarSound4.SetActive(false);
-							} else if (CarSound.SoundNum == 5) {
-								this.CarSound5.SetActive(false);
-							}
+				// The finger that pressed the button releases it wherever it lifts.
+				if((Physics.Raycast(RayTouch, out hit) && hit.transform.name == "MoveBack_Btn") || (MoveBack && Input.GetTouch(i).fingerId == FingerId)) {
+					MoveBack = false;
+					if (TurnLeft_Btn.TurnLeft == false && TurnRight_Btn.TurnRight == false) {
+						if (CarSound.SoundNum == 1) {
+							this.CarSound1.SetActive(false);
+						} else if (CarSound.SoundNum == 2) {
+							this.CarSound2.SetActive(false);
+						} else if (CarSound.SoundNum == 3) {
+							this.CarSound3.SetActive(false);
+						} else if (CarSound.SoundNum == 4) {
+							this.CarSound4.SetActive(false);
+						} else if (CarSound.SoundNum == 5) {
+							this.CarSound5.SetActive(false);
+						}
 
-							if (ExcavatorWheel.BtnNum == 2) {
-								Excavator_TireStop.active = true;
-								Excavator_TireForward.active = false;
-								Excavator_TireBack.active = false;
-							}
+						if (ExcavatorWheel.BtnNum == 2) {
+							Excavator_TireStop.active = true;
+							Excavator_TireForward.active = false;
+							Excavator_TireBack.active = false;
 						}
 					}
 				}

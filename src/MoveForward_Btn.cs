@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Handles the shared forward button by raycasting each touch; a press sets MoveForward and a
-/// release clears it, but only when the ray hits the object named "MoveForward_Btn".
+/// Handles the shared forward button by raycasting each touch; a press on the object named
+/// "MoveForward_Btn" sets MoveForward, and a release on it, or the pressing finger lifting anywhere, clears it.
 /// </summary>
 public class MoveForward_Btn : MonoBehaviour {
 	public GameObject CarSound1;
@@ -17,6 +17,7 @@ public class MoveForward_Btn : MonoBehaviour {
 
 	[System.NonSerialized]
 	public static bool MoveForward;
+	private int FingerId;
 
 	public void Update () {
 		// Every touch is checked each frame, so a second finger on another button sets its own
@@ -29,6 +30,7 @@ public class MoveForward_Btn : MonoBehaviour {
 				if(Physics.Raycast(RayTouch, out hit)) {
 					if (hit.transform.name == "MoveForward_Btn"){
 						MoveForward = true;
+						FingerId = Input.GetTouch(i).fingerId;
 						// Engine sound starts only if no turn button is held, so holding a turn
 						// and then pressing forward doesn't trigger the sound a second time.
 						if (TurnLeft_Btn.TurnLeft == false && TurnRight_Btn.TurnRight == false) {
@@ -51,34 +53,33 @@ public class MoveForward_Btn : MonoBehaviour {
 				}
 			}
 			//鬆開時
-			if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				Ray RayTouch = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit;
-				if(Physics.Raycast(RayTouch, out hit)) {
-					if (hit.transform.name == "MoveForward_Btn"){
-						MoveForward = false;
-						// Sound stops only when no turn is held, so releasing forward while
-						// turning leaves the turn's sound playing.
-						if (TurnLeft_Btn.TurnLeft == false && TurnRight_Btn.TurnRight == false) {
-							if (CarSound.SoundNum == 1) {
-								this.CarSound1.SetActive(false);
-							} else if (CarSound.SoundNum == 2) {
-								this.CarSound2.SetActive(false);
-							} else if (CarSound.SoundNum == 3) {
-								this.CarSound3.SetActive(false);
-							} else if (CarSound.SoundNum == 4) {
-								this.CarSound4.SetActive(false);
-							} else if (CarSound.SoundNum == 5) {
-								this.CarSound5.SetActive(false);
-							}
+				// The finger that pressed the button releases it wherever it lifts.
+				if((Physics.Raycast(RayTouch, out hit) && hit.transform.name == "MoveForward_Btn") || (MoveForward && Input.GetTouch(i).fingerId == FingerId)) {
+					MoveForward = false;
+					// Sound stops only when no turn is held, so releasing forward while
+					// turning leaves the turn's sound playing.
+					if (TurnLeft_Btn.TurnLeft == false && TurnRight_Btn.TurnRight == false) {
+						if (CarSound.SoundNum == 1) {
+							this.CarSound1.SetActive(false);
+						} else if (CarSound.SoundNum == 2) {
+							this.CarSound2.SetActive(false);
+						} else if (CarSound.SoundNum == 3) {
+							this.CarSound3.SetActive(false);
+						} else if (CarSound.SoundNum == 4) {
+							this.CarSound4.SetActive(false);
+						} else if (CarSound.SoundNum == 5) {
+							this.CarSound5.SetActive(false);
+						}
 
-							// When BtnNum is 1, the excavator's wheels go back to the stopped set
-							// on release.
-							if (ExcavatorWheel.BtnNum == 1) {
-								Excavator_TireStop.active = true;
-								Excavator_TireForward.active = false;
-								Excavator_TireBack.active = false;
-							}
+						// When BtnNum is 1, the excavator's wheels go back to the stopped set
+						// on release.
+						if (ExcavatorWheel.BtnNum == 1) {
+							Excavator_TireStop.active = true;
+							Excavator_TireForward.active = false;
+							Excavator_TireBack.active = false;
 						}
 					}
 				}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the race car's background sound muted while a drive button is held or the car isn't
-/// rendered.
+/// Keeps the race car's background sound muted while the car isn't rendered, and its source
+/// disabled while a drive button is held.
 /// </summary>
 public class RaceCar_CarSound_Active : MonoBehaviour {
 	public GameObject Sound_BG;
@@ -29,12 +29,11 @@ public class RaceCar_CarSound_Active : MonoBehaviour {
 			Sound_BG.GetComponent<AudioSource>().mute  = true;
 		}
 
-		// This check runs after the render check and overrides it, so when no button is held the
-		// sound is unmuted even if the car is hidden.
+		// The buttons switch the source itself, so the mute set by the render check stands.
 		if (BtnState == false) {
-			Sound_BG.GetComponent<AudioSource>().mute  = false;
+			Sound_BG.GetComponent<AudioSource>().enabled = true;
 		} else if (BtnState == render_Enable) {
-			Sound_BG.GetComponent<AudioSource>().mute = true;
+			Sound_BG.GetComponent<AudioSource>().enabled = false;
 		}
 	}
 }

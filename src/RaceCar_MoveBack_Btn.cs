@@ -21,6 +21,7 @@ public class RaceCar_MoveBack_Btn : MonoBehaviour {
 
 	[System.NonSerialized]
 	public static bool MoveBack;
+	private int FingerId;
 
 	public void Update () {
 		bool btn_TouchEnable = true;
@@ -40,23 +41,21 @@ public class RaceCar_MoveBack_Btn : MonoBehaviour {
 						// RaceCar_CarSound_Active.
 						RaceCar_CarSound_Active.BtnState = true;
 						MoveBack = true;
+						FingerId = Input.GetTouch(i).fingerId;
 					}
 				}
 			}
 			//鬆開時
-			if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				Ray RayTouch = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit;
-				if(Physics.Raycast(RayTouch, out hit)) {
-					if (hit.transform.name == "RaceCar_MoveBack_Btn"){
-						if (RaceCar_TurnLeft_Btn.TurnLeft == false && RaceCar_TurnRight_Btn.TurnRight == false) {
-							this.CarSound.GetComponent<AudioSource>().enabled=false;
-						}
-						// Releasing any race-car button clears BtnState, even if another race-car
-						// button is still held.
-						RaceCar_CarSound_Active.BtnState = false;
-						MoveBack = false;
+				// The finger that pressed the button releases it wherever it lifts.
+				if((Physics.Raycast(RayTouch, out hit) && hit.transform.name == "RaceCar_MoveBack_Btn") || (MoveBack && Input.GetTouch(i).fingerId == FingerId)) {
+					if (RaceCar_TurnLeft_Btn.TurnLeft == false && RaceCar_TurnRight_Btn.TurnRight == false) {
+						this.CarSound.GetComponent<AudioSource>().enabled=false;
 					}
+					RaceCar_CarSound_Active.BtnState = RaceCar_MoveForward_Btn.MoveForward || RaceCar_TurnLeft_Btn.TurnLeft || RaceCar_TurnRight_Btn.TurnRight;
+					MoveBack = false;
 				}
 			}
 		}

@@ -17,6 +17,7 @@ public class RaceCar_MoveForward_Btn : MonoBehaviour {
 
 	[System.NonSerialized]
 	public static bool MoveForward;
+	private int FingerId;
 
 	public void Start () {
 		// The static flag outlives scene reloads, so it's cleared here.
@@ -37,25 +38,23 @@ public class RaceCar_MoveForward_Btn : MonoBehaviour {
 						}
 						RaceCar_CarSound_Active.BtnState = true;
 						MoveForward = true;
+						FingerId = Input.GetTouch(i).fingerId;
 					}
 				}
 			} 
 			//鬆開時
-			else if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				Ray RayTouch = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit;
-				if(Physics.Raycast(RayTouch, out hit)) {
-					if (hit.transform.name == "RaceCar_MoveForward_Btn"){
-						// The sound is turned off only if no turn is held, so a turn still in
-						// progress keeps its sound.
-						if (RaceCar_TurnLeft_Btn.TurnLeft == false && RaceCar_TurnRight_Btn.TurnRight == false) {
-							this.CarSound.GetComponent<AudioSource>().enabled=false;
-						}
-						// This shared flag is cleared even if another race-car button is still
-						// held.
-						RaceCar_CarSound_Active.BtnState = false;
-						MoveForward = false;
+				// The finger that pressed the button releases it wherever it lifts.
+				if((Physics.Raycast(RayTouch, out hit) && hit.transform.name == "RaceCar_MoveForward_Btn") || (MoveForward && Input.GetTouch(i).fingerId == FingerId)) {
+					// The sound is turned off only if no turn is held, so a turn still in
+					// progress keeps its sound.
+					if (RaceCar_TurnLeft_Btn.TurnLeft == false && RaceCar_TurnRight_Btn.TurnRight == false) {
+						this.CarSound.GetComponent<AudioSource>().enabled=false;
 					}
+					RaceCar_CarSound_Active.BtnState = RaceCar_MoveBack_Btn.MoveBack || RaceCar_TurnLeft_Btn.TurnLeft || RaceCar_TurnRight_Btn.TurnRight;
+					MoveForward = false;
 				}
 			}
 		}

@@ -17,6 +17,7 @@ public class RaceCar_TurnLeft_Btn : MonoBehaviour {
 
 	[System.NonSerialized]
 	public static bool TurnLeft;
+	private int FingerId;
 
 	public void Update () {
 		bool btn_TouchEnable = true;
@@ -37,21 +38,21 @@ public class RaceCar_TurnLeft_Btn : MonoBehaviour {
 						// RaceCar_CarSound_Active.
 						RaceCar_CarSound_Active.BtnState = true;
 						TurnLeft = true;
+						FingerId = Input.GetTouch(i).fingerId;
 					}
 				}
 			} 
 			//鬆開時
-			else if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				Ray RayTouch = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit;
-				if(Physics.Raycast(RayTouch, out hit)) {
-					if (hit.transform.name == "RaceCar_TurnLeft_Btn"){
-						if (RaceCar_MoveForward_Btn.MoveForward == false && RaceCar_MoveBack_Btn.MoveBack == false) {
-							this.CarSound.GetComponent<AudioSource>().enabled=false;
-						}
-						RaceCar_CarSound_Active.BtnState = false;
-						TurnLeft = false;
+				// The finger that pressed the button releases it wherever it lifts.
+				if((Physics.Raycast(RayTouch, out hit) && hit.transform.name == "RaceCar_TurnLeft_Btn") || (TurnLeft && Input.GetTouch(i).fingerId == FingerId)) {
+					if (RaceCar_MoveForward_Btn.MoveForward == false && RaceCar_MoveBack_Btn.MoveBack == false) {
+						this.CarSound.GetComponent<AudioSource>().enabled=false;
 					}
+					RaceCar_CarSound_Active.BtnState = RaceCar_MoveForward_Btn.MoveForward || RaceCar_MoveBack_Btn.MoveBack || RaceCar_TurnRight_Btn.TurnRight;
+					TurnLeft = false;
 				}
 			}
 		}

@@ -18,6 +18,7 @@ public class RaceCar_TurnRight_Btn : MonoBehaviour {
 
 	[System.NonSerialized]
 	public static bool TurnRight;
+	private int FingerId;
 
 	public void Update () {
 		bool btn_TouchEnable = true;
@@ -36,23 +37,21 @@ public class RaceCar_TurnRight_Btn : MonoBehaviour {
 						}
 						RaceCar_CarSound_Active.BtnState = true;
 						TurnRight = true;
+						FingerId = Input.GetTouch(i).fingerId;
 					}
 				}
 			} 
 			//鬆開時
-			else if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				Ray RayTouch = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit;
-				if(Physics.Raycast(RayTouch, out hit)) {
-					if (hit.transform.name == "RaceCar_TurnRight_Btn"){
-						if (RaceCar_MoveForward_Btn.MoveForward == false && RaceCar_MoveBack_Btn.MoveBack == false) {
-							this.CarSound.GetComponent<AudioSource>().enabled=false;
-						}
-						// This shared mute flag is cleared on release even if another race-car
-						// button is still pressed.
-						RaceCar_CarSound_Active.BtnState = false;
-						TurnRight = false;
+				// The finger that pressed the button releases it wherever it lifts.
+				if((Physics.Raycast(RayTouch, out hit) && hit.transform.name == "RaceCar_TurnRight_Btn") || (TurnRight && Input.GetTouch(i).fingerId == FingerId)) {
+					if (RaceCar_MoveForward_Btn.MoveForward == false && RaceCar_MoveBack_Btn.MoveBack == false) {
+						this.CarSound.GetComponent<AudioSource>().enabled=false;
 					}
+					RaceCar_CarSound_Active.BtnState = RaceCar_MoveForward_Btn.MoveForward || RaceCar_MoveBack_Btn.MoveBack || RaceCar_TurnLeft_Btn.TurnLeft;
+					TurnRight = false;
 				}
 			}
 		}

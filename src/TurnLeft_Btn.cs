@@ -17,6 +17,7 @@ public class TurnLeft_Btn : MonoBehaviour {
 
 	[System.NonSerialized]
 	public static bool TurnLeft;
+	private int FingerId;
 
 	public void Update () {
 		for (int i = 0; i < Input.touchCount; i++) {
@@ -27,6 +28,7 @@ public class TurnLeft_Btn : MonoBehaviour {
 				if(Physics.Raycast(RayTouch, out hit)) {
 					if (hit.transform.name == "TurnLeft_Btn"){
 						TurnLeft = true;
+						FingerId = Input.GetTouch(i).fingerId;
 						// Sound starts only if neither forward nor reverse is held; otherwise that
 						// button already has it playing.
 						if (MoveForward_Btn.MoveForward == false && MoveBack_Btn.MoveBack == false) {
@@ -48,34 +50,33 @@ public class TurnLeft_Btn : MonoBehaviour {
 				}
 			}
 			//鬆開時
-			if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				Ray RayTouch = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit hit;
-				if(Physics.Raycast(RayTouch, out hit)) {
-					if (hit.transform.name == "TurnLeft_Btn"){
-						TurnLeft = false;
-						// Sound stops only when no drive button is held, so releasing the turn
-						// while driving keeps the engine sound.
-						if (MoveForward_Btn.MoveForward == false && MoveBack_Btn.MoveBack == false) {
-							if (CarSound.SoundNum == 1) {
-								this.CarSound1.SetActive(false);
-							} else if (CarSound.SoundNum == 2) {
-								this.CarSound2.SetActive(false);
-							} else if (CarSound.SoundNum == 3) {
-								this.CarSound3.SetActive(false);
-							} else if (CarSound.SoundNum == 4) {
-								this.CarSound4.SetActive(false);
-							} else if (CarSound.SoundNum == 5) {
-								this.CarSound5.SetActive(false);
-							}
+				// The finger that pressed the button releases it wherever it lifts.
+				if((Physics.Raycast(RayTouch, out hit) && hit.transform.name == "TurnLeft_Btn") || (TurnLeft && Input.GetTouch(i).fingerId == FingerId)) {
+					TurnLeft = false;
+					// Sound stops only when no drive button is held, so releasing the turn
+					// while driving keeps the engine sound.
+					if (MoveForward_Btn.MoveForward == false && MoveBack_Btn.MoveBack == false) {
+						if (CarSound.SoundNum == 1) {
+							this.CarSound1.SetActive(false);
+						} else if (CarSound.SoundNum == 2) {
+							this.CarSound2.SetActive(false);
+						} else if (CarSound.SoundNum == 3) {
+							this.CarSound3.SetActive(false);
+						} else if (CarSound.SoundNum == 4) {
+							this.CarSound4.SetActive(false);
+						} else if (CarSound.SoundNum == 5) {
+							this.CarSound5.SetActive(false);
+						}
 
-							// When BtnNum is 3, the excavator's wheels go back to the stopped set
-							// on release.
-							if (ExcavatorWheel.BtnNum == 3) {
-								Excavator_TireStop.active = true;
-								Excavator_TireForward.active = false;
-								Excavator_TireBack.active = false;
-							}
+						// When BtnNum is 3, the excavator's wheels go back to the stopped set
+						// on release.
+						if (ExcavatorWheel.BtnNum == 3) {
+							Excavator_TireStop.active = true;
+							Excavator_TireForward.active = false;
+							Excavator_TireBack.active = false;
 						}
 					}
 				}

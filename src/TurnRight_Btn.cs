@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Each frame checks every touch; a touch starting on the object named "TurnRight_Btn" sets
-/// TurnRight, and one ending on it clears it.
+/// TurnRight, and one ending on it, or the pressing finger lifting anywhere, clears it.
 /// </summary>
 public class TurnRight_Btn : MonoBehaviour {
 	public GameObject CarSound1; //引擎母音
@@ -11,6 +11,7 @@ public class TurnRight_Btn : MonoBehaviour {
 	public GameObject CarSound4;
 	public GameObject CarSound5;
 	public static bool TurnRight; //控制是否右轉
+	private int FingerId;
 	public GameObject Excavator_TireStop;
 	public GameObject Excavator_TireForward;
 	public GameObject Excavator_TireBack;
@@ -26,6 +27,7 @@ public class TurnRight_Btn : MonoBehaviour {
 				// stops this handler from responding.
 				if(Physics.Raycast(ray, out hit) &&  hit.transform.name == "TurnRight_Btn"){ //發射射線並獲取碰撞信息
 					TurnRight = true; //若是TurnRight_Btn為生成射線的碰撞物體 則將TurnRight標示為true
+					FingerId = Input.GetTouch(i).fingerId;
 					
 					//當touch ray 觸擊到TurnRight_Btn Button則開啟引擎聲 
 					if(MoveForward_Btn.MoveForward==false && MoveBack_Btn.MoveBack==false ){
@@ -45,13 +47,12 @@ public class TurnRight_Btn : MonoBehaviour {
 				}
 			}
 			
-			// A finger released off the button never clears TurnRight; it stays set until a later
-			// touch ends on the button or TouchMove resets it.
-			if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			// The finger that pressed the button clears TurnRight wherever it lifts.
+			if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);               
 				RaycastHit hit = new RaycastHit();
 
-				if(Physics.Raycast(ray, out hit) &&  hit.transform.name == "TurnRight_Btn"){ 
+				if((Physics.Raycast(ray, out hit) &&  hit.transform.name == "TurnRight_Btn") || (TurnRight && Input.GetTouch(i).fingerId == FingerId)){ 
 					TurnRight = false; //放開Button則將TurnRight標記為false 回到初始狀態
 					
 					//當touch ray 離開TurnRight_Btn Button則關閉引擎聲

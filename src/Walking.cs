@@ -21,9 +21,8 @@ public class Walking : MonoBehaviour
 		
 		if (ChangeTexture.Walking_State == Boo_bool)
 		{
-		// Time.time counts from app start, so the frame depends on total run time, not on when
-		// walking began; at speed 5, index 28 is passed after about 5.6 s.
-		WalkSpeed = Time.time  * speed;
+		// WalkSpeed counts from when walking began; at speed 5, index 28 is passed after about 5.6 s.
+		WalkSpeed += Time.deltaTime  * speed;
 		
 		if(WalkSpeed < 28)
 		{

@@ -60,6 +60,21 @@ public class AnimationTests
 	}
 
 	[Fact]
+	public void TheWalkerPlaysFromWhenWalkingBegins()
+	{
+		Play.NewScene();
+		GameObject walk = Shape("Walking");
+		Walking walking = walk.AddComponent<Walking>();
+		walking.Walking_Texture = Tex(29);
+		Play.Frames(400);
+		ChangeTexture.Walking_State = true;
+		Play.Frames(13);
+		Assert.Same(walking.Walking_Texture[1], Shown(walk));
+		Play.Frames(324); // 5.6 s
+		Assert.False(ChangeTexture.Walking_State);
+	}
+
+	[Fact]
 	public void TrafficLightWaitsForTheCardAndPlaysOnce()
 	{
 		var light = Buick(out GameObject car, out _);

@@ -88,10 +88,10 @@ public class DrivingSupportTests
 		GameObject[] b = Race(s);
 		Transform car = s["RaceCar"].transform;
 		Host.Frame(Play.At(b[0], B));
-		Assert.True(Audio(s, "CarSound").enabled && Audio(s, "Sound_BG").mute);
+		Assert.False(!Audio(s, "CarSound").enabled || Audio(s, "Sound_BG").enabled);
 		Play.Frames(59, Play.At(b[0], S));
 		Host.Frame(Play.At(b[0], E));
-		Assert.False(Audio(s, "CarSound").enabled || Audio(s, "Sound_BG").mute);
+		Assert.False(Audio(s, "CarSound").enabled || !Audio(s, "Sound_BG").enabled || Audio(s, "Sound_BG").mute);
 		Hold(b[2], 54);
 		Hold(b[1], 60);
 		Hold(b[3], 54);
@@ -115,14 +115,37 @@ public class DrivingSupportTests
 		Assert.True(Audio(s, "CarSound").enabled);
 		Host.Frame(Play.At(b[2], E));
 		Assert.False(Audio(s, "CarSound").enabled);
-		// no button held: the background plays even with the car hidden
+		// no button held and the car hidden: the background stays muted
 		s.Card("RaceCar").enabled = false;
 		Host.Frame();
-		Assert.False(Audio(s, "Sound_BG").mute);
-		// a release off the button keeps driving
-		Host.Frame(Play.At(b[0], B));
-		Host.Frame(Off(E));
-		Assert.True(RaceCar_MoveForward_Btn.MoveForward);
+		Assert.True(Audio(s, "Sound_BG").mute);
+		// the finger that pressed a button releases it wherever it lifts, or when its touch is cancelled
+		foreach (TouchPhase end in new[] { E, TouchPhase.Canceled })
+			foreach (GameObject button in b)
+			{
+				Host.Frame(Play.At(button, B));
+				Host.Frame(Off(end));
+				Assert.False(RaceCar_MoveForward_Btn.MoveForward || RaceCar_MoveBack_Btn.MoveBack || RaceCar_TurnLeft_Btn.TurnLeft || RaceCar_TurnRight_Btn.TurnRight);
+				Assert.False(Audio(s, "CarSound").enabled);
+			}
+	}
+
+	[Fact]
+	public void TheFingerThatPressedAButtonReleasesItWhereverItLifts()
+	{
+		DrivingScene s = Seen("Buick");
+		foreach (TouchPhase end in new[] { E, TouchPhase.Canceled })
+			foreach (string b in new[] { "MoveForward_Btn", "MoveBack_Btn", "TurnLeft_Btn", "TurnRight_Btn" })
+			{
+				Host.Frame(s.TouchOn(b, B));
+				Host.Frame(Off(end));
+				Assert.EndsWith("sounds on - | MoveForward=False MoveBack=False TurnLeft=False TurnRight=False", s.Status());
+			}
+		// another finger lifting leaves the button held
+		Host.Frame(s.TouchOn("TurnLeft_Btn", B));
+		Host.Frame(s.TouchOn("TurnLeft_Btn", S), s.TouchOn("MoveForward_Btn", B));
+		Host.Frame(s.TouchOn("TurnLeft_Btn", S), Off(E));
+		Assert.EndsWith("sounds on 1 | MoveForward=False MoveBack=False TurnLeft=True TurnRight=False", s.Status());
 	}
 
 	[Fact]

@@ -178,5 +178,27 @@ public class DrivingTests
 		Host.Frame(scene.TouchOn(buttons[2], Held), scene.TouchOn(buttons[1], Began));
 		Host.Frame(scene.TouchOn(buttons[2], Held), scene.TouchOn(buttons[1], Ended));
 		Assert.True(engine.enabled);
+
+		// A cancelled touch releases the button it pressed.
+		foreach (string b in buttons)
+		{
+			Host.Frame(scene.TouchOn(b, Began));
+			Host.Frame(new Touch { phase = TouchPhase.Canceled });
+		}
+		Assert.False(FireEngine_MoveForward_Btn.MoveForward || FireEngine_MoveBack_Btn.MoveBack || FireEngine_TurnLeft_Btn.TurnLeft || FireEngine_TurnRight_Btn.TurnRight || engine.enabled);
+	}
+
+	[Fact]
+	public void TheBuickDrivesWhileItsShowAnimationShowsIt()
+	{
+		DrivingScene scene = Play.Driving();
+		scene["Buick"].AddComponent<Renderer>();
+		BuickCar_ShowAnim show = scene.Add("Show").AddComponent<BuickCar_ShowAnim>();
+		show.Car = scene["Buick"];
+		show.Cloud = scene.Add("Cloud");
+		scene.Card("Buick").enabled = true;
+		Play.Frames(121);
+		scene.Hold("MoveForward_Btn", 1);
+		Assert.Equal(-250, scene["Buick"].transform.position.z, 2);
 	}
 }

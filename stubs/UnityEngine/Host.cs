@@ -35,6 +35,8 @@ namespace UnityEngine
 		public static void Frame(params Touch[] touches)
 		{
 			frameCount++;
+			// A finger is numbered by its place in the frame's list, so it keeps its place while it is down.
+			for (int i = 0; i < touches.Length; i++) touches[i].fingerId = i;
 			Input.touches = touches;
 			foreach (AsyncOperation load in loads.ToList()) load.Advance();
 			List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
@@ -129,6 +131,7 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
+		public int fingerId { get; internal set; }
 	}
 
 	public static class Input
