@@ -27,9 +27,8 @@ public class BuickCar_ShowAnim : MonoBehaviour
 	// Update is called once per frame
 		public void Update () {
 //		"當車子的Renderer是開著的話，座標值一律歸0"
-		bool Boo_bool = true;
 		
-		if(Car.GetComponent<Renderer>().enabled == Boo_bool) 
+		if(Car.GetComponent<Renderer>().enabled == true) 
 			
 		{
 			// RestPos is cleared once, as the car appears, so each vehicle controller snaps back to

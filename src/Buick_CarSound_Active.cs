@@ -18,9 +18,7 @@ public class Buick_CarSound_Active : MonoBehaviour
 	
 	// Update is called once per frame
 		public void Update () {
-		bool boo_bool = true;
-		
-		if(Game_Object.GetComponent<Renderer>().enabled == boo_bool) 
+		if(Game_Object.GetComponent<Renderer>().enabled == true) 
 			
 		{
 	
@@ -45,7 +43,7 @@ public class Buick_CarSound_Active : MonoBehaviour
 			Sound_BG.GetComponent<AudioSource>().enabled = true;
 			
 			
-		}else if(BtnState == boo_bool) 	
+		}else if(BtnState == true) 	
 		
 			{
 			

@@ -34,8 +34,6 @@ public class Buick_Controller : MonoBehaviour
 		
 	// 當汽車出現時，所有的座標值歸零
 		
-		bool Boo_bool = true;
-		
 		if(RestPos == false)
 		{
 			// Reset runs once per clear of RestPos, then latches so later movement isn't
@@ -48,7 +46,7 @@ public class Buick_Controller : MonoBehaviour
 		// 前進
 		
 		// ***** 向前移動 *****  
-		if(MoveForward_Btn.MoveForward == Boo_bool )
+		if(MoveForward_Btn.MoveForward == true )
 		
 		{		
 			// Forward is local −Z at Speed units per second; Back uses +Z, so pressing both
@@ -63,7 +61,7 @@ public class Buick_Controller : MonoBehaviour
 		}
 		
 		// ***** 向後移動 ***** 
-		if(MoveBack_Btn.MoveBack == Boo_bool )
+		if(MoveBack_Btn.MoveBack == true )
 		
 		{
 			car.transform.Translate(0 * Time.deltaTime,0 * Time.deltaTime,Speed * Time.deltaTime);
@@ -75,7 +73,7 @@ public class Buick_Controller : MonoBehaviour
 		}	
 
 		// ***** 向左旋轉 ***** 
-		if(TurnLeft_Btn.TurnLeft == Boo_bool )
+		if(TurnLeft_Btn.TurnLeft == true )
 		
 		{
 			
@@ -96,7 +94,7 @@ public class Buick_Controller : MonoBehaviour
 		
 		
 		// ***** 向右旋轉 ***** 
-		if(TurnRight_Btn.TurnRight == Boo_bool )
+		if(TurnRight_Btn.TurnRight == true )
 		
 		{	
 			car.transform.Rotate(0 * Time.deltaTime, -1 * RollSpeed * Time.deltaTime, 0 * Time.deltaTime);

@@ -29,11 +29,10 @@ public class ChangeTexture : MonoBehaviour
 		public void Update () {
 		
 	// 當汽車出現時，來觸發紅綠燈動畫事件
-		bool Boo_bool = true;
 		
 		// RestPos latches after one run, so the sequence plays once; nothing shown clears it
 		// again.
-		if(BuickCar_ShowAnim.Traffic_Light_State == Boo_bool  & RestPos == false)
+		if(BuickCar_ShowAnim.Traffic_Light_State == true  & RestPos == false)
 		{
 			StartCoroutine( Traffic_Light());
 			// Clearing the trigger stops a second coroutine from starting on the next frame.

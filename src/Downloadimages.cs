@@ -31,8 +31,7 @@ public class Downloadimages : MonoBehaviour
 
 	public void Update () {
 		
-		bool Boo_bool = true;
-		if(Press == Boo_bool && texture != null)
+		if(Press == true && texture != null)
 			{
 				GetComponent<Renderer>().material.mainTexture = texture;
 				// Press is set by a tap on this object, so the image is applied and written once

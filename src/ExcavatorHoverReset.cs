@@ -29,41 +29,40 @@ public class ExcavatorHoverReset : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseEnter()
 	{
-		bool active = false;
-		MoveForward_Btn.MoveForward = active;
-		MoveBack_Btn.MoveBack = active;
-		TurnLeft_Btn.TurnLeft = active;
-		TurnRight_Btn.TurnRight = active;
-		this.CarSound1.SetActive(active);
-		this.CarSound2.SetActive(active);
-		this.CarSound3.SetActive(active);
-		this.CarSound4.SetActive(active);
-		this.CarSound5.SetActive(active);
+		MoveForward_Btn.MoveForward = false;
+		MoveBack_Btn.MoveBack = false;
+		TurnLeft_Btn.TurnLeft = false;
+		TurnRight_Btn.TurnRight = false;
+		this.CarSound1.SetActive(false);
+		this.CarSound2.SetActive(false);
+		this.CarSound3.SetActive(false);
+		this.CarSound4.SetActive(false);
+		this.CarSound5.SetActive(false);
 		// BtnNum values 1 to 4 all end the same way: only the stop tire is shown. Any other value
 		// leaves the tires unchanged.
 		if (ExcavatorWheel.BtnNum == 1)
 		{
 			this.Excavator_TireStop.active = true;
-			this.Excavator_TireForward.active = active;
-			this.Excavator_TireBack.active = active;
+			this.Excavator_TireForward.active = false;
+			this.Excavator_TireBack.active = false;
 		}
 		if (ExcavatorWheel.BtnNum == 2)
 		{
 			this.Excavator_TireStop.active = true;
-			this.Excavator_TireForward.active = active;
-			this.Excavator_TireBack.active = active;
+			this.Excavator_TireForward.active = false;
+			this.Excavator_TireBack.active = false;
 		}
 		if (ExcavatorWheel.BtnNum == 3)
 		{
 			this.Excavator_TireStop.active = true;
-			this.Excavator_TireForward.active = active;
-			this.Excavator_TireBack.active = active;
+			this.Excavator_TireForward.active = false;
+			this.Excavator_TireBack.active = false;
 		}
 		if (ExcavatorWheel.BtnNum == 4)
 		{
 			this.Excavator_TireStop.active = true;
-			this.Excavator_TireForward.active = active;
-			this.Excavator_TireBack.active = active;
+			this.Excavator_TireForward.active = false;
+			this.Excavator_TireBack.active = false;
 		}
 	}
 }

@@ -26,8 +26,6 @@ public class Excavator_Controller : MonoBehaviour
 	// Update is called once per frame
 		public void Update () {
 		
-		bool Boo_bool = true;
-		
 		if(RestPos == false)
 		{
 			car.transform.position = StartPos;
@@ -36,23 +34,23 @@ public class Excavator_Controller : MonoBehaviour
 		}
 		
 		// Forward is local -Z at Speed units per second, back is +Z.
-		if(MoveForward_Btn.MoveForward == Boo_bool )
+		if(MoveForward_Btn.MoveForward == true )
 		{
 			car.transform.Translate(0, 0, -1 * Speed * Time.deltaTime);
 		}
 		
-		if(MoveBack_Btn.MoveBack == Boo_bool )
+		if(MoveBack_Btn.MoveBack == true )
 		{
 			car.transform.Translate(0, 0, Speed * Time.deltaTime);
 		}
 		
 		// Left is positive yaw at RollSpeed degrees per second, right is negative.
-		if(TurnLeft_Btn.TurnLeft == Boo_bool )
+		if(TurnLeft_Btn.TurnLeft == true )
 		{
 			car.transform.Rotate(0, RollSpeed * Time.deltaTime, 0);
 		}
 		
-		if(TurnRight_Btn.TurnRight == Boo_bool )
+		if(TurnRight_Btn.TurnRight == true )
 		{
 			car.transform.Rotate(0, -1 * RollSpeed * Time.deltaTime, 0);
 		}

@@ -17,11 +17,9 @@ public class Fire : MonoBehaviour
 	// Update is called once per frame
 		public void Update () {
 		
-		bool Boo_bool = true;
-		
 		// A new particle is spawned every frame while the button is held, so the count grows with
 		// frame rate.
-		if(Fire_Btn.TouchState == Boo_bool)
+		if(Fire_Btn.TouchState == true)
 			{
 				Instantiate(Fire_Particle, transform.position, transform.rotation);
 			}

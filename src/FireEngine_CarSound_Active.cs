@@ -17,8 +17,7 @@ public class FireEngine_CarSound_Active : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool enabled = true;
-		if (this.Game_Object.GetComponent<Renderer>().enabled == enabled)
+		if (this.Game_Object.GetComponent<Renderer>().enabled)
 		{
 			this.Sound_BG.GetComponent<AudioSource>().mute = false;
 		}
@@ -33,11 +32,11 @@ public class FireEngine_CarSound_Active : MonoBehaviour
 		// re-enabled once BtnState is cleared.
 		if (!FireEngine_CarSound_Active.BtnState)
 		{
-			this.Sound_BG.GetComponent<AudioSource>().enabled = enabled;
+			this.Sound_BG.GetComponent<AudioSource>().enabled = true;
 		}
 		else
 		{
-			if (FireEngine_CarSound_Active.BtnState == enabled)
+			if (FireEngine_CarSound_Active.BtnState)
 			{
 				this.Sound_BG.GetComponent<AudioSource>().enabled = false;
 			}

@@ -36,10 +36,8 @@ public class FireEngine_Detect : MonoBehaviour {
 
 	// Update is called once per frame
 	public void Update () {
-		bool DetectionState_PriviRia = true;
-
 		if (Render_State == false) {
-			if (FireEngine_DetectObject.GetComponent<Renderer>().enabled == DetectionState_PriviRia) {
+			if (FireEngine_DetectObject.GetComponent<Renderer>().enabled == true) {
 				Render_State = true;
 				Buick_Controller.RestPos = false;
 				PoliceCar_Controller.RestPos = false;

@@ -40,8 +40,7 @@ public class FireEngine_MoveBack_Btn : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = false;
-		FireEngine_MoveBack_Btn.MoveBack = flag;
+		FireEngine_MoveBack_Btn.MoveBack = false;
 	}
 
 	/// <summary>
@@ -50,11 +49,6 @@ public class FireEngine_MoveBack_Btn : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		bool flag = false;
-		bool flag2 = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -63,12 +57,12 @@ public class FireEngine_MoveBack_Btn : MonoBehaviour
 				RaycastHit raycastHit = default(RaycastHit);
 				if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "FireEngine_MoveBack_Btn")
 				{
-					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
+					if (!FireEngine_TurnLeft_Btn.TurnLeft && !FireEngine_TurnRight_Btn.TurnRight)
 					{
-						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
+						this.CarSound.GetComponent<AudioSource>().enabled = true;
 					}
-					FireEngine_CarSound_Active.BtnState = flag2;
-					FireEngine_MoveBack_Btn.MoveBack = flag2;
+					FireEngine_CarSound_Active.BtnState = true;
+					FireEngine_MoveBack_Btn.MoveBack = true;
 					this.FingerId = Input.GetTouch(i).fingerId;
 				}
 			}
@@ -76,26 +70,26 @@ public class FireEngine_MoveBack_Btn : MonoBehaviour
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit raycastHit2 = default(RaycastHit);
-				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveBack_Btn") || (FireEngine_MoveBack_Btn.MoveBack == flag2 && Input.GetTouch(i).fingerId == this.FingerId))
+				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveBack_Btn") || (FireEngine_MoveBack_Btn.MoveBack && Input.GetTouch(i).fingerId == this.FingerId))
 				{
-					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
+					if (!FireEngine_TurnLeft_Btn.TurnLeft && !FireEngine_TurnRight_Btn.TurnRight)
 					{
-						this.CarSound.GetComponent<AudioSource>().enabled = flag;
+						this.CarSound.GetComponent<AudioSource>().enabled = false;
 					}
 					FireEngine_CarSound_Active.BtnState = FireEngine_MoveForward_Btn.MoveForward || FireEngine_TurnLeft_Btn.TurnLeft || FireEngine_TurnRight_Btn.TurnRight;
-					FireEngine_MoveBack_Btn.MoveBack = flag;
+					FireEngine_MoveBack_Btn.MoveBack = false;
 				}
 			}
 		}
-		if (FireEngine_MoveBack_Btn.MoveBack == flag2)
+		if (FireEngine_MoveBack_Btn.MoveBack)
 		{
-			this.car.transform.Translate((float)(num * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)((float)this.Speed * Time.deltaTime));
-			this.tire1.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire2.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire3.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire4.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire5.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire6.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.car.transform.Translate(0 * Time.deltaTime, 0 * Time.deltaTime, this.Speed * Time.deltaTime);
+			this.tire1.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire2.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire3.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire4.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire5.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire6.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
 		}
 	}
 }

@@ -44,8 +44,7 @@ public class FireEngine_MoveForward_Btn : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = false;
-		FireEngine_MoveForward_Btn.MoveForward = flag;
+		FireEngine_MoveForward_Btn.MoveForward = false;
 	}
 
 	/// <summary>
@@ -54,11 +53,6 @@ public class FireEngine_MoveForward_Btn : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		bool flag = false;
-		bool flag2 = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -69,14 +63,14 @@ public class FireEngine_MoveForward_Btn : MonoBehaviour
 				{
 					// Engine sound is switched here only while neither turn button is held, so a
 					// held turn keeps its own sound state.
-					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
+					if (!FireEngine_TurnLeft_Btn.TurnLeft && !FireEngine_TurnRight_Btn.TurnRight)
 					{
-						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
+						this.CarSound.GetComponent<AudioSource>().enabled = true;
 					}
 					// BtnState is shared with the other buttons; a release leaves it set while another
 					// is held.
-					FireEngine_CarSound_Active.BtnState = flag2;
-					FireEngine_MoveForward_Btn.MoveForward = flag2;
+					FireEngine_CarSound_Active.BtnState = true;
+					FireEngine_MoveForward_Btn.MoveForward = true;
 					this.FingerId = Input.GetTouch(i).fingerId;
 				}
 			}
@@ -84,30 +78,30 @@ public class FireEngine_MoveForward_Btn : MonoBehaviour
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit raycastHit2 = default(RaycastHit);
-				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveForward_Btn") || (FireEngine_MoveForward_Btn.MoveForward == flag2 && Input.GetTouch(i).fingerId == this.FingerId))
+				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_MoveForward_Btn") || (FireEngine_MoveForward_Btn.MoveForward && Input.GetTouch(i).fingerId == this.FingerId))
 				{
-					if (FireEngine_TurnLeft_Btn.TurnLeft == flag && FireEngine_TurnRight_Btn.TurnRight == flag)
+					if (!FireEngine_TurnLeft_Btn.TurnLeft && !FireEngine_TurnRight_Btn.TurnRight)
 					{
-						this.CarSound.GetComponent<AudioSource>().enabled = flag;
+						this.CarSound.GetComponent<AudioSource>().enabled = false;
 					}
 					FireEngine_CarSound_Active.BtnState = FireEngine_MoveBack_Btn.MoveBack || FireEngine_TurnLeft_Btn.TurnLeft || FireEngine_TurnRight_Btn.TurnRight;
-					FireEngine_MoveForward_Btn.MoveForward = flag;
+					FireEngine_MoveForward_Btn.MoveForward = false;
 				}
 			}
 		}
-		if (FireEngine_MoveForward_Btn.MoveForward == flag2)
+		if (FireEngine_MoveForward_Btn.MoveForward)
 		{
 			// Speed is in units per second along local Z; at -300 and 60 fps the car moves 5 units
 			// per frame.
-			this.car.transform.Translate((float)(num * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)((float)this.Speed * Time.deltaTime));
+			this.car.transform.Translate(0 * Time.deltaTime, 0 * Time.deltaTime, this.Speed * Time.deltaTime);
 			// Tires 1, 3 and 5 spin at TireSpeed1 and 2, 4 and 6 at TireSpeed2, which is the
 			// opposite sign; -360 means one full turn per second.
-			this.tire1.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire2.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire3.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire4.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire5.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
-			this.tire6.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num3 * Time.deltaTime), (float)(num * Time.deltaTime));
+			this.tire1.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire2.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire3.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire4.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire5.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire6.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
 		}
 	}
 

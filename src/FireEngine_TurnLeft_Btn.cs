@@ -48,10 +48,6 @@ public class FireEngine_TurnLeft_Btn : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		int num = 0;
-		int num2 = 0;
-		bool flag = false;
-		bool flag2 = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -62,12 +58,12 @@ public class FireEngine_TurnLeft_Btn : MonoBehaviour
 				{
 					// Sound is switched only when neither MoveForward nor MoveBack is set, so a
 					// held drive button keeps control of the sound.
-					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
+					if (!FireEngine_MoveForward_Btn.MoveForward && !FireEngine_MoveBack_Btn.MoveBack)
 					{
-						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
+						this.CarSound.GetComponent<AudioSource>().enabled = true;
 					}
-					FireEngine_CarSound_Active.BtnState = flag2;
-					FireEngine_TurnLeft_Btn.TurnLeft = flag2;
+					FireEngine_CarSound_Active.BtnState = true;
+					FireEngine_TurnLeft_Btn.TurnLeft = true;
 					this.FingerId = Input.GetTouch(i).fingerId;
 				}
 			}
@@ -75,30 +71,30 @@ public class FireEngine_TurnLeft_Btn : MonoBehaviour
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit raycastHit2 = default(RaycastHit);
-				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnLeft_Btn") || (FireEngine_TurnLeft_Btn.TurnLeft == flag2 && Input.GetTouch(i).fingerId == this.FingerId))
+				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnLeft_Btn") || (FireEngine_TurnLeft_Btn.TurnLeft && Input.GetTouch(i).fingerId == this.FingerId))
 				{
-					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
+					if (!FireEngine_MoveForward_Btn.MoveForward && !FireEngine_MoveBack_Btn.MoveBack)
 					{
-						this.CarSound.GetComponent<AudioSource>().enabled = flag;
+						this.CarSound.GetComponent<AudioSource>().enabled = false;
 					}
 					FireEngine_CarSound_Active.BtnState = FireEngine_MoveForward_Btn.MoveForward || FireEngine_MoveBack_Btn.MoveBack || FireEngine_TurnRight_Btn.TurnRight;
-					FireEngine_TurnLeft_Btn.TurnLeft = flag;
+					FireEngine_TurnLeft_Btn.TurnLeft = false;
 				}
 			}
 		}
-		if (FireEngine_TurnLeft_Btn.TurnLeft == flag2)
+		if (FireEngine_TurnLeft_Btn.TurnLeft)
 		{
 			// Yaw only; RollSpeed 80 gives 80 degrees per second around local Y, about 1.33
 			// degrees per frame at 60 fps.
-			this.car.transform.Rotate((float)(num * Time.deltaTime), (float)((float)this.RollSpeed * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.car.transform.Rotate(0 * Time.deltaTime, this.RollSpeed * Time.deltaTime, 0 * Time.deltaTime);
 			// The tires spin while turning too, with the same odd/even sign split as driving
 			// forward.
-			this.tire1.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire2.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire3.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire4.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire5.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire6.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.tire1.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire2.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire3.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire4.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire5.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire6.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
 		}
 	}
 

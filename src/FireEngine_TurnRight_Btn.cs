@@ -47,10 +47,6 @@ public class FireEngine_TurnRight_Btn : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		int num = 0;
-		int num2 = 0;
-		bool flag = false;
-		bool flag2 = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -60,12 +56,12 @@ public class FireEngine_TurnRight_Btn : MonoBehaviour
 				if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "FireEngine_TurnRight_Btn")
 				{
 					// Sound is changed only when no forward or back drive is held.
-					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
+					if (!FireEngine_MoveForward_Btn.MoveForward && !FireEngine_MoveBack_Btn.MoveBack)
 					{
-						this.CarSound.GetComponent<AudioSource>().enabled = flag2;
+						this.CarSound.GetComponent<AudioSource>().enabled = true;
 					}
-					FireEngine_CarSound_Active.BtnState = flag2;
-					FireEngine_TurnRight_Btn.TurnRight = flag2;
+					FireEngine_CarSound_Active.BtnState = true;
+					FireEngine_TurnRight_Btn.TurnRight = true;
 					this.FingerId = Input.GetTouch(i).fingerId;
 				}
 			}
@@ -73,27 +69,27 @@ public class FireEngine_TurnRight_Btn : MonoBehaviour
 			{
 				Ray ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				RaycastHit raycastHit2 = default(RaycastHit);
-				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnRight_Btn") || (FireEngine_TurnRight_Btn.TurnRight == flag2 && Input.GetTouch(i).fingerId == this.FingerId))
+				if ((Physics.Raycast(ray2, out raycastHit2) && raycastHit2.transform.name == "FireEngine_TurnRight_Btn") || (FireEngine_TurnRight_Btn.TurnRight && Input.GetTouch(i).fingerId == this.FingerId))
 				{
-					if (FireEngine_MoveForward_Btn.MoveForward == flag && FireEngine_MoveBack_Btn.MoveBack == flag)
+					if (!FireEngine_MoveForward_Btn.MoveForward && !FireEngine_MoveBack_Btn.MoveBack)
 					{
-						this.CarSound.GetComponent<AudioSource>().enabled = flag;
+						this.CarSound.GetComponent<AudioSource>().enabled = false;
 					}
 					FireEngine_CarSound_Active.BtnState = FireEngine_MoveForward_Btn.MoveForward || FireEngine_MoveBack_Btn.MoveBack || FireEngine_TurnLeft_Btn.TurnLeft;
-					FireEngine_TurnRight_Btn.TurnRight = flag;
+					FireEngine_TurnRight_Btn.TurnRight = false;
 				}
 			}
 		}
-		if (FireEngine_TurnRight_Btn.TurnRight == flag2)
+		if (FireEngine_TurnRight_Btn.TurnRight)
 		{
 			// RollSpeed -80 turns the other way from the left button, at 80 degrees per second.
-			this.car.transform.Rotate((float)(num * Time.deltaTime), (float)((float)this.RollSpeed * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire1.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire2.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire3.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire4.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire5.transform.Rotate((float)((float)this.TireSpeed1 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
-			this.tire6.transform.Rotate((float)((float)this.TireSpeed2 * Time.deltaTime), (float)(num2 * Time.deltaTime), (float)(num2 * Time.deltaTime));
+			this.car.transform.Rotate(0 * Time.deltaTime, this.RollSpeed * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire1.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire2.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire3.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire4.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire5.transform.Rotate(this.TireSpeed1 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
+			this.tire6.transform.Rotate(this.TireSpeed2 * Time.deltaTime, 0 * Time.deltaTime, 0 * Time.deltaTime);
 		}
 	}
 

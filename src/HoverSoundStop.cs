@@ -24,15 +24,14 @@ public class HoverSoundStop : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseExit()
 	{
-		bool enabled = false;
-		MoveForward_Btn.MoveForward = enabled;
-		MoveBack_Btn.MoveBack = enabled;
-		TurnLeft_Btn.TurnLeft = enabled;
-		TurnRight_Btn.TurnRight = enabled;
-		this.CarSound1.GetComponent<AudioSource>().enabled = enabled;
-		this.CarSound2.GetComponent<AudioSource>().enabled = enabled;
-		this.CarSound3.GetComponent<AudioSource>().enabled = enabled;
-		this.CarSound4.GetComponent<AudioSource>().enabled = enabled;
-		this.CarSound5.GetComponent<AudioSource>().enabled = enabled;
+		MoveForward_Btn.MoveForward = false;
+		MoveBack_Btn.MoveBack = false;
+		TurnLeft_Btn.TurnLeft = false;
+		TurnRight_Btn.TurnRight = false;
+		this.CarSound1.GetComponent<AudioSource>().enabled = false;
+		this.CarSound2.GetComponent<AudioSource>().enabled = false;
+		this.CarSound3.GetComponent<AudioSource>().enabled = false;
+		this.CarSound4.GetComponent<AudioSource>().enabled = false;
+		this.CarSound5.GetComponent<AudioSource>().enabled = false;
 	}
 }

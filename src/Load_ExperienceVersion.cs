@@ -75,36 +75,33 @@ public class Load_ExperienceVersion : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = false;
-		bool flag2 = true;
-		if (Load_ExperienceVersion.Mouse_State == flag2)
+		if (Load_ExperienceVersion.Mouse_State)
 		{
 			// Cleared first, so the reset runs only once for each tap.
-			Load_ExperienceVersion.Mouse_State = flag;
-			ChangeTexture.RestPos = flag;
-			Buick_Detect.Render_State = flag;
-			FireEngine_Detect.Render_State = flag;
-			Excavator_Detect.Render_State = flag;
-			PoliceCar_Detect.Render_State = flag;
-			RaceCar_Detect.Render_State = flag;
+			Load_ExperienceVersion.Mouse_State = false;
+			ChangeTexture.RestPos = false;
+			Buick_Detect.Render_State = false;
+			FireEngine_Detect.Render_State = false;
+			Excavator_Detect.Render_State = false;
+			PoliceCar_Detect.Render_State = false;
+			RaceCar_Detect.Render_State = false;
 			// The image targets are reactivated and every render flag is cleared, so detection can
 			// run again from scratch.
-			this.Buick_ImageTargert.active = flag2;
-			this.FireEngine_ImageTargert.active = flag2;
-			this.PoliceCar_ImageTargert.active = flag2;
-			this.Excavator_ImageTargert.active = flag2;
-			this.RaceCar_ImageTargert.active = flag2;
+			this.Buick_ImageTargert.active = true;
+			this.FireEngine_ImageTargert.active = true;
+			this.PoliceCar_ImageTargert.active = true;
+			this.Excavator_ImageTargert.active = true;
+			this.RaceCar_ImageTargert.active = true;
 			// All drive flags are cleared so no car keeps moving after the reset.
-			MoveForward_Btn.MoveForward = flag;
-			MoveBack_Btn.MoveBack = flag;
-			TurnLeft_Btn.TurnLeft = flag;
-			TurnRight_Btn.TurnRight = flag;
+			MoveForward_Btn.MoveForward = false;
+			MoveBack_Btn.MoveBack = false;
+			TurnLeft_Btn.TurnLeft = false;
+			TurnRight_Btn.TurnRight = false;
 		}
 	}
 
 	public virtual void OnMouseDown()
 	{
-		bool flag = true;
-		Load_ExperienceVersion.Mouse_State = flag;
+		Load_ExperienceVersion.Mouse_State = true;
 	}
 }

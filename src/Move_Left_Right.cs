@@ -32,10 +32,8 @@ public class Move_Left_Right : MonoBehaviour
 	// Update is called once per frame	
 		public void Update () {
 		
-		bool Boo_bool = true;
-		
 		print(MoveState);
-		if(MoveState == Boo_bool )
+		if(MoveState == true )
 		
 			{
 			

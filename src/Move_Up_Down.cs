@@ -33,11 +33,9 @@ public class Move_Up_Down : MonoBehaviour
 		
 		public void Update () {
 		
-		bool Boo_bool = true;
-		
 		print(MoveState);
 		// Holding the button lets a moving first touch slide the model.
-		if(MoveState == Boo_bool )
+		if(MoveState == true )
 		
 			{
 			

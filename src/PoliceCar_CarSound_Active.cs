@@ -29,8 +29,7 @@ public class PoliceCar_CarSound_Active : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool enabled = true;
-		if (this.Game_Object.GetComponent<Renderer>().enabled == enabled)
+		if (this.Game_Object.GetComponent<Renderer>().enabled)
 		{
 			this.Sound_BG.GetComponent<AudioSource>().mute = false;
 		}
@@ -45,11 +44,11 @@ public class PoliceCar_CarSound_Active : MonoBehaviour
 		// re-enabled once BtnState is cleared.
 		if (!PoliceCar_CarSound_Active.BtnState)
 		{
-			this.Sound_BG.GetComponent<AudioSource>().enabled = enabled;
+			this.Sound_BG.GetComponent<AudioSource>().enabled = true;
 		}
 		else
 		{
-			if (PoliceCar_CarSound_Active.BtnState == enabled)
+			if (PoliceCar_CarSound_Active.BtnState)
 			{
 				this.Sound_BG.GetComponent<AudioSource>().enabled = false;
 			}

@@ -36,10 +36,8 @@ public class PoliceCar_Detect : MonoBehaviour {
 
 	// Update is called once per frame
 	public void Update () {
-		bool DetectionState_PriviRia = true;
-
 		if (Render_State == false) {
-			if (PoliceCar_DetectObject.GetComponent<Renderer>().enabled == DetectionState_PriviRia) {
+			if (PoliceCar_DetectObject.GetComponent<Renderer>().enabled == true) {
 				Render_State = true;
 				Buick_Controller.RestPos = false;
 				FireEngine_Controller.RestPos = false;

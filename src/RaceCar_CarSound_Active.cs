@@ -18,10 +18,8 @@ public class RaceCar_CarSound_Active : MonoBehaviour {
 	}
 
 	public void Update () {
-		bool render_Enable = true;
-
 		//Detect Objects Appear
-		if (Game_Object.GetComponent<Renderer>().enabled == render_Enable) {
+		if (Game_Object.GetComponent<Renderer>().enabled == true) {
 			Sound_BG.GetComponent<AudioSource>().mute  = false;
 		}
 		//Detect Objects Disappear
@@ -32,7 +30,7 @@ public class RaceCar_CarSound_Active : MonoBehaviour {
 		// The buttons switch the source itself, so the mute set by the render check stands.
 		if (BtnState == false) {
 			Sound_BG.GetComponent<AudioSource>().enabled = true;
-		} else if (BtnState == render_Enable) {
+		} else if (BtnState == true) {
 			Sound_BG.GetComponent<AudioSource>().enabled = false;
 		}
 	}

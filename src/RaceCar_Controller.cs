@@ -27,8 +27,6 @@ public class RaceCar_Controller : MonoBehaviour{
 	
 	// Update is called once per frame
 	public void Update () {
-		bool DetectionState_PriviRia = true;
-
 		// A detect script clears RestPos when another card is recognised; the car snaps back once
 		// and then sets the flag again.
 		if (RestPos == false) {
@@ -38,7 +36,7 @@ public class RaceCar_Controller : MonoBehaviour{
 		}
 
 		//前進
-		if (MoveForward_Btn.MoveForward == DetectionState_PriviRia) {
+		if (MoveForward_Btn.MoveForward == true) {
 			car.transform.Translate (0 * Time.deltaTime, 0 * Time.deltaTime, Speed * Time.deltaTime);
 			tire1.transform.Rotate(TireSpeed1*Time.deltaTime, 0, 0);
 			// Tires on one side spin with the opposite sign, presumably because their models are
@@ -49,7 +47,7 @@ public class RaceCar_Controller : MonoBehaviour{
 		}
 
 		//後退
-		if (MoveBack_Btn.MoveBack == DetectionState_PriviRia) {
+		if (MoveBack_Btn.MoveBack == true) {
 			car.transform.Translate (0 * Time.deltaTime, 0 * Time.deltaTime, -1*Speed * Time.deltaTime);
 			tire1.transform.Rotate(-1*TireSpeed1*Time.deltaTime, 0, 0);
 			tire2.transform.Rotate(TireSpeed2*Time.deltaTime, 0, 0);
@@ -58,7 +56,7 @@ public class RaceCar_Controller : MonoBehaviour{
 		}
 
 		//左轉
-		if (TurnLeft_Btn.TurnLeft == DetectionState_PriviRia) {
+		if (TurnLeft_Btn.TurnLeft == true) {
 			car.transform.Rotate(0 * Time.deltaTime, RollSpeed*Time.deltaTime, 0 * Time.deltaTime);
 
 			// Wheels roll forward while turning unless reverse is held, since the reverse branch
@@ -72,7 +70,7 @@ public class RaceCar_Controller : MonoBehaviour{
 		}
 		
 		//右轉
-		if (TurnRight_Btn.TurnRight == DetectionState_PriviRia) {
+		if (TurnRight_Btn.TurnRight == true) {
 			car.transform.Rotate(0 * Time.deltaTime, -1*RollSpeed*Time.deltaTime, 0 * Time.deltaTime);
 
 			if (MoveBack_Btn.MoveBack == false) {

@@ -41,12 +41,10 @@ public class RaceCar_Detect : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		bool DetectionState_PriviRia = true;
-
 		// Render_State latches true, so the reset runs once until another detect script sets it
 		// back to false.
 		if (Render_State == false) {
-			if (RaceCar_DetectObject.GetComponent<Renderer>().enabled == DetectionState_PriviRia) {
+			if (RaceCar_DetectObject.GetComponent<Renderer>().enabled == true) {
 				// The latch is set before the reset body runs.
 				Render_State = true;
 				//Buick_Controller

@@ -24,7 +24,6 @@ public class RaceCar_MoveBack_Btn : MonoBehaviour {
 	private int FingerId;
 
 	public void Update () {
-		bool btn_TouchEnable = true;
 		for (int i = 0; i < Input.touchCount; i++) {
 			//按下時
 			if (Input.GetTouch(i).phase == TouchPhase.Began) {
@@ -61,7 +60,7 @@ public class RaceCar_MoveBack_Btn : MonoBehaviour {
 		}
 
 		//後退
-		if (MoveBack == btn_TouchEnable) {
+		if (MoveBack == true) {
 			car.transform.Translate (0 * Time.deltaTime, 0 * Time.deltaTime, Speed * Time.deltaTime);
 			tire1.transform.Rotate(TireSpeed1*Time.deltaTime, 0, 0);
 			tire2.transform.Rotate(TireSpeed2*Time.deltaTime, 0, 0);

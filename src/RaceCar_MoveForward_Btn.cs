@@ -25,7 +25,6 @@ public class RaceCar_MoveForward_Btn : MonoBehaviour {
 	}
 
 	public void Update () {
-		bool btn_TouchEnable = true;
 		for (int i = 0; i < Input.touchCount; i++) {
 			//按下時
 			if (Input.GetTouch(i).phase == TouchPhase.Began) {
@@ -59,7 +58,7 @@ public class RaceCar_MoveForward_Btn : MonoBehaviour {
 			}
 		}
 		//前進
-		if (MoveForward == btn_TouchEnable) {
+		if (MoveForward == true) {
 			car.transform.Translate (0 * Time.deltaTime, 0 * Time.deltaTime, Speed * Time.deltaTime);
 			tire1.transform.Rotate(TireSpeed1*Time.deltaTime, 0, 0);
 			tire2.transform.Rotate(TireSpeed2*Time.deltaTime, 0, 0);

@@ -20,8 +20,6 @@ public class RaceCar_TurnLeft_Btn : MonoBehaviour {
 	private int FingerId;
 
 	public void Update () {
-		bool btn_TouchEnable = true;
-
 		for (int i = 0; i < Input.touchCount; i++) {
 			//按下時
 			if (Input.GetTouch(i).phase == TouchPhase.Began) {
@@ -57,7 +55,7 @@ public class RaceCar_TurnLeft_Btn : MonoBehaviour {
 			}
 		}
 		//左轉
-		if (TurnLeft == btn_TouchEnable) {
+		if (TurnLeft == true) {
 			car.transform.Rotate(0 * Time.deltaTime, RollSpeed*Time.deltaTime, 0 * Time.deltaTime);
 
 			// While reversing, the wheels aren't rolled forward, because RaceCar_MoveBack_Btn is

@@ -21,8 +21,6 @@ public class RaceCar_TurnRight_Btn : MonoBehaviour {
 	private int FingerId;
 
 	public void Update () {
-		bool btn_TouchEnable = true;
-
 		for (int i = 0; i < Input.touchCount; i++) {
 			//按下時
 			if (Input.GetTouch(i).phase == TouchPhase.Began) {
@@ -56,7 +54,7 @@ public class RaceCar_TurnRight_Btn : MonoBehaviour {
 			}
 		}
 		//右轉
-		if (TurnRight == btn_TouchEnable) {
+		if (TurnRight == true) {
 			car.transform.Rotate(0 * Time.deltaTime, RollSpeed*Time.deltaTime, 0 * Time.deltaTime);
 
 			// The wheels are skipped while reversing so they don't spin against the reverse

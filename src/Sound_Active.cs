@@ -16,10 +16,8 @@ public class Sound_Active : MonoBehaviour
 		
 		public void Update () {
 		
-		bool boo_bool = true;
-		
 		// Background sound is audible only while the tracked model's renderer is on.
-		if(Game_Object.GetComponent<Renderer>().enabled == boo_bool) 
+		if(Game_Object.GetComponent<Renderer>().enabled == true) 
 			
 		{
 	

@@ -26,8 +26,7 @@ public class Sound_Toggle : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool enabled = true;
-		if (this.Game_Object.GetComponent<Renderer>().enabled == enabled)
+		if (this.Game_Object.GetComponent<Renderer>().enabled)
 		{
 			this.Sound1_BG.GetComponent<AudioSource>().mute = false;
 			this.Sound2_BG.GetComponent<AudioSource>().mute = false;

@@ -31,8 +31,6 @@ public class TouchMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool state=true;
-		
 		//第一隻手指觸碰螢幕時
 		if(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved) {
 			Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position); //當螢幕被碰觸 則發射一條射線用來檢測是否碰觸到物件
@@ -141,7 +139,7 @@ public class TouchMove : MonoBehaviour {
 		}
 		
 		//當TouchMove的移動flag為true 代表控制器正在移動
-		if(MoveState==state){
+		if(MoveState==true){
 			
 			#region TouchMove stop (停止控制器及音效固定管理)
 			//若以觸控螢幕方式移動物體X、Y軸方向位移量為0或達到0.1以上  則使前進、後退、左轉、右轉Flag為false且引擎聲為false表示遊戲物件停止不動
@@ -202,25 +200,25 @@ public class TouchMove : MonoBehaviour {
 		#region TouchMove取消 MoveForward & MoveForward停止控制
 		// A held drive or turn button takes priority, so the swipe state is cleared on every frame
 		// that any of the four flags is set.
-		if(MoveForward_Btn.MoveForward==state){
+		if(MoveForward_Btn.MoveForward==true){
 			MoveState=false; //TouchMove 移動Flag為false
 			MoveVol_X=0; //將X軸移動量歸零
 			MoveVol_Y=0; //將Y軸移動量歸零
 		}
 		
-		else if(MoveBack_Btn.MoveBack==state){
+		else if(MoveBack_Btn.MoveBack==true){
 			MoveState=false; //TouchMove 移動Flag為false
 			MoveVol_X=0; //將X軸移動量歸零
 			MoveVol_Y=0; //將Y軸移動量歸零
 		}
 		
-		else if(TurnLeft_Btn.TurnLeft==state){
+		else if(TurnLeft_Btn.TurnLeft==true){
 			MoveState=false; //TouchMove 移動Flag為false
 			MoveVol_X=0; //將X軸移動量歸零
 			MoveVol_Y=0; //將Y軸移動量歸零
 		}
 		
-		else if(TurnRight_Btn.TurnRight==state){
+		else if(TurnRight_Btn.TurnRight==true){
 			MoveState=false; //TouchMove 移動Flag為false
 			MoveVol_X=0; //將X軸移動量歸零
 			MoveVol_Y=0; //將Y軸移動量歸零

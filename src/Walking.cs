@@ -17,9 +17,7 @@ public class Walking : MonoBehaviour
 	// Update is called once per frame
 		public void Update () {
 		
-		bool Boo_bool = true;
-		
-		if (ChangeTexture.Walking_State == Boo_bool)
+		if (ChangeTexture.Walking_State == true)
 		{
 		// WalkSpeed counts from when walking began; at speed 5, index 28 is passed after about 5.6 s.
 		WalkSpeed += Time.deltaTime  * speed;

@@ -26,11 +26,9 @@ public class buickCar_SoundToggle : MonoBehaviour
 // 賽車出現可聽地的聲音
 	public void Update () {
 		
-		bool booll = true;
-		
 		// While the race car is visible, this resets every other vehicle: it hides the models and
 		// buttons, shows their detect objects and clears detect flags.
-		if(Game_Object.GetComponent<Renderer>().enabled == booll) 
+		if(Game_Object.GetComponent<Renderer>().enabled == true) 
 			
 		{
 			
