@@ -26,7 +26,7 @@ public class ChangeTexture2 : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		this.TimeNum = Time.time * (float)this.speed;
+		this.TimeNum = Time.time * this.speed;
 		// Time.time is never negative, so the three ranges cover every value and exactly one
 		// texture is set each frame.
 		if (this.TimeNum % 3 >= 0 && this.TimeNum % 3 < 1)

@@ -26,9 +26,9 @@ public class LevelLoader : MonoBehaviour {
 		DontDestroyOnLoad( this );
 		
 		print("Loading..."); // Optional console log
-		// The loading object must carry a GUITexture component, or the cast and the texture swaps
+		// The loading object must carry a GUITexture component, or the texture swaps
 		// below fail.
-		GUI_loading=(GUITexture)this.loading.GetComponent(typeof(GUITexture));
+		GUI_loading=this.loading.GetComponent<GUITexture>();
 		
 		// As async goes for ASync... instead of a boolean named done we're using a float (because of progress).
 		// LoadLevelWithProgress is a simple function holding the content of the lock operation that simulates a simple asynchronous transition.

@@ -30,7 +30,7 @@ public class Loading : MonoBehaviour
 	{
 		this.TimeNum = (int)(Time.time * this.speed);
 		base.print("TimeNum%12=" + (this.TimeNum % 12));
-		this.GUI_Loading = (this.GetComponent(typeof(GUITexture)) as GUITexture);
+		this.GUI_Loading = this.GetComponent<GUITexture>();
 		// Loading_Texture needs at least 12 entries or this index goes out of range.
 		this.GUI_Loading.texture = this.Loading_Texture[this.TimeNum % 12];
 	}

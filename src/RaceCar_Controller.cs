@@ -22,7 +22,7 @@ public class RaceCar_Controller : MonoBehaviour{
 
 	public void Start () {
 		// Start position; the same values are used in the reset below and must match it.
-		car.transform.position = new Vector3 ( 5308, (float)38, (float)16);
+		car.transform.position = new Vector3 ( 5308, 38, 16);
 	}
 	
 	// Update is called once per frame
@@ -30,7 +30,7 @@ public class RaceCar_Controller : MonoBehaviour{
 		// A detect script clears RestPos when another card is recognised; the car snaps back once
 		// and then sets the flag again.
 		if (RestPos == false) {
-			car.transform.position = new Vector3 ( 5308, (float)38, (float)16);
+			car.transform.position = new Vector3 ( 5308, 38, 16);
 			car.transform.rotation = Quaternion.Euler(0, 180, 0);
 			RestPos = true;
 		}
