@@ -22,9 +22,9 @@ public class Move_TouchPhaseMoved : MonoBehaviour
 		{
 		// Any first touch rotates this object by its frame delta: vertical drag tilts X,
 		// horizontal drag rolls Z.
-		Vector2 maxspeed = Input.GetTouch(0).deltaPosition;
+		Vector2 direction = Input.GetTouch(0).deltaPosition;
 					
-		transform.Rotate(maxspeed.y * speed * Time.deltaTime, 0 * Time.deltaTime, -maxspeed.x * speed * Time.deltaTime);
+		transform.Rotate(direction.y * speed * Time.deltaTime, 0 * Time.deltaTime, -direction.x * speed * Time.deltaTime);
 		}
 				
 		}
