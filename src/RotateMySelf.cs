@@ -19,9 +19,6 @@ public class RotateMySelf : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		float x = this.X * Time.deltaTime;
-		float y = this.Y * Time.deltaTime;
-		float z = this.Z * Time.deltaTime;
-		this.transform.Rotate(x, y, z);
+		this.transform.Rotate(this.X * Time.deltaTime, this.Y * Time.deltaTime, this.Z * Time.deltaTime);
 	}
 }
