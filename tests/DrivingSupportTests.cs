@@ -88,7 +88,7 @@ public class DrivingSupportTests
 		GameObject[] b = Race(s);
 		Transform car = s["RaceCar"].transform;
 		Host.Frame(Play.At(b[0], B));
-		Assert.False(!Audio(s, "CarSound").enabled || Audio(s, "Sound_BG").enabled);
+		Assert.True(Audio(s, "CarSound").enabled && !Audio(s, "Sound_BG").enabled);
 		Play.Frames(59, Play.At(b[0], S));
 		Host.Frame(Play.At(b[0], E));
 		Assert.False(Audio(s, "CarSound").enabled || !Audio(s, "Sound_BG").enabled || Audio(s, "Sound_BG").mute);

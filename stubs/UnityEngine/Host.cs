@@ -35,7 +35,7 @@ namespace UnityEngine
 		public static void Frame(params Touch[] touches)
 		{
 			frameCount++;
-			// A finger is numbered by its place in the frame's list, so it keeps its place while it is down.
+			// A finger is numbered by its place in the frame's list.
 			for (int i = 0; i < touches.Length; i++) touches[i].fingerId = i;
 			Input.touches = touches;
 			foreach (AsyncOperation load in loads.ToList()) load.Advance();
